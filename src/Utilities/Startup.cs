@@ -1,0 +1,9 @@
+namespace Utilities
+{
+	internal class Startup
+	{
+		internal static void Initialize()
+		{
+		}
+	}
+}
