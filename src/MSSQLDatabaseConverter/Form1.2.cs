@@ -66,7 +66,7 @@ namespace MSSQLDatabaseConverter
                                     cmd.Connection = cn;
                                     cmd.CommandType = CommandType.Text;
 
-                                    sql = c92WlUbMyJ(cmd, tbl.Columns, table.GetLookupKey(), 0);
+                                    sql = ExecuteCreateTable(cmd, tbl.Columns, table.GetLookupKey(), 0);
 
                                     int index = 0;
                                     int recordCount = tbl.Rows.Count;
@@ -106,7 +106,7 @@ namespace MSSQLDatabaseConverter
                                         if (index2 > 100000)
                                         {
                                             batch++;
-                                            sql = c92WlUbMyJ(cmd, tbl.Columns, table.GetLookupKey(), batch);
+                                            sql = ExecuteCreateTable(cmd, tbl.Columns, table.GetLookupKey(), batch);
                                             index2 = 0;
                                         }
 
@@ -206,7 +206,7 @@ namespace MSSQLDatabaseConverter
                                     cmd.Connection = cn;
                                     cmd.CommandType = CommandType.Text;
 
-                                    sql = c92WlUbMyJ(cmd, dt.Columns, table.GetLookupKey(), 0);
+                                    sql = ExecuteCreateTable(cmd, dt.Columns, table.GetLookupKey(), 0);
 
                                     int index = 0;
                                     int recordCount = dt.Rows.Count;
@@ -246,7 +246,7 @@ namespace MSSQLDatabaseConverter
                                         if (index2 > 65000)
                                         {
                                             batch++;
-                                            sql = c92WlUbMyJ(cmd, dt.Columns, table.GetLookupKey(), batch);
+                                            sql = ExecuteCreateTable(cmd, dt.Columns, table.GetLookupKey(), batch);
                                             index2 = 0;
                                         }
 

@@ -55,11 +55,11 @@ namespace MSSQLDatabaseConverter
                 {
                     if (PNow0x1UZl == Strings.Microsoft_SQL_Server)
                     {
-                        DwfWp3Rbko(SourceFilePath);
+                        ImportDatabase(SourceFilePath);
                     }
                     else
                     {
-                        DwfWp3Rbko(SourceFilePath);
+                        ImportDatabase(SourceFilePath);
                     }
                 }
                 catch (Exception ie)
@@ -254,7 +254,7 @@ namespace MSSQLDatabaseConverter
             }
 
 
-            DIBC3SVUSu();
+            LoadSqlTables();
 
             if (TableList != null)
             {
@@ -370,7 +370,7 @@ namespace MSSQLDatabaseConverter
 
             while (reader.Read())
             {
-                all_listcolumns.Add(reader.GetString(0));
+                all_listcolumns.Add(reader.GetString(reader.GetOrdinal("COLUMN_NAME")));
             }
 
             reader.Close();
@@ -423,8 +423,8 @@ namespace MSSQLDatabaseConverter
 
                                     mysql_columntype = StringTable.JoM3MDTR3h(14776);
 
-                                    querystr += ", `" + EscapeMySqlIdentifier(columnName) + "` " + mysql_columntype + " NULL";
-                                    querystr_values += ", `" + EscapeMySqlIdentifier(columnName) + "`";
+                                    querystr += "`" + EscapeMySqlIdentifier(columnName) + "` " + mysql_columntype + " NULL,";
+                                    querystr_values += "`" + EscapeMySqlIdentifier(columnName) + "`,";
                                 }
 
                                 querystr = querystr.Remove(querystr.Length - 1);
@@ -432,7 +432,7 @@ namespace MSSQLDatabaseConverter
                                 querystr_values = querystr_values.Remove(querystr_values.Length - 1);
                                 querystr_values += ")";
 
-                                cmd.CommandText = "CREATE TABLE `" + EscapeMySqlIdentifier(profor_setting.GetLookupKey()) + querystr;
+                                cmd.CommandText = "CREATE TABLE `" + EscapeMySqlIdentifier(profor_setting.GetLookupKey()) + "` (" + querystr;
 
 
                                 try

@@ -57,40 +57,44 @@ namespace MSSQLDatabaseConverter
                 }else{
                     if(CurrentStep==StringTable.JoM3MDTR3h(15678)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15688)){
                         pic_spreadsheet.Visible=true;
                          MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(11164)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15702)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15714)){
                         if(ImportMode==StringTable.JoM3MDTR3h(11174)){
@@ -99,40 +103,44 @@ namespace MSSQLDatabaseConverter
                             return;
                         }else{
                             MigrationWizard.WizardPages.Clear();
-                            MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                            MigrationWizard.WizardPages.Add(wizardPageStart);
-                            MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                            MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                            MigrationWizard.WizardPages.Add(IntroPage);
+                            MigrationWizard.WizardPages.Add(ActivationPage);
+                            MigrationWizard.WizardPages.Add(SetupPage);
+                            MigrationWizard.WizardPages.Add(ResultPage);
+                            MigrationWizard.WizardPages.Add(confirmPage);
                             MigrationWizard.WizardPages.Add(wizardPage);
-                            MigrationWizard.WizardPages.Add(wizardPageFinish);
+                            MigrationWizard.WizardPages.Add(summaryPage);
                         }
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15738)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15760)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(welcomePage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15724)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
-                        MigrationWizard.WizardPages.Add(wizardPageStart);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
-                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(IntroPage);
+                        MigrationWizard.WizardPages.Add(ActivationPage);
+                        MigrationWizard.WizardPages.Add(SetupPage);
+                        MigrationWizard.WizardPages.Add(ResultPage);
+                        MigrationWizard.WizardPages.Add(confirmPage);
                         MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(wizardPageFinish);
+                        MigrationWizard.WizardPages.Add(summaryPage);
                     }
                     e.AllowPageChange=true;
                 }
@@ -267,7 +275,7 @@ namespace MSSQLDatabaseConverter
         
         private void OnSourceNodeSelected(object sender, TreeViewEventArgs e)
         {
-            TreeNode node1=treeView1.SelectedNode;
+            TreeNode node1=sec6tl15R9.SelectedNode;
             ((System.Windows.Forms.ListView)(this.ResultList)).Columns.Clear();
             this.ResultList.ClearObjects();
             CurrentTable=null;
@@ -277,9 +285,9 @@ namespace MSSQLDatabaseConverter
                 }
             }
             if(CurrentTable!=null){
-                treeView1.Enabled=false;
+                sec6tl15R9.Enabled=false;
                 this.ResultList.Refresh();
-                treeView1.Refresh();
+                sec6tl15R9.Refresh();
                 System.ComponentModel.BackgroundWorker worker=new System.ComponentModel.BackgroundWorker();
                 worker.DoWork+=new System.ComponentModel.DoWorkEventHandler(LoadColumnsView);
                 worker.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
@@ -322,13 +330,13 @@ namespace MSSQLDatabaseConverter
         
         private void OnTreeNodeChecked(object sender, TreeViewEventArgs e)
         {
-            treeView1.Invoke(new MethodInvoker(BeginTreeUpdate));
+            sec6tl15R9.Invoke(new MethodInvoker(BeginTreeUpdate));
             if(e.Node.Checked){
                 SetNodeCheckedRecursive(e.Node,true);
             }else
                 SetNodeCheckedRecursive(e.Node,false);
 
-            treeView1.Invoke(new MethodInvoker(EndTreeUpdate));
+            sec6tl15R9.Invoke(new MethodInvoker(EndTreeUpdate));
         }
         
         private bool SetNodeCheckedRecursive(TreeNode parent, bool isChecked)
@@ -466,7 +474,7 @@ namespace MSSQLDatabaseConverter
             AboutBox ab = new AboutBox();
             ab.StartPosition=FormStartPosition.CenterParent;
             ab.ProductInfo=ProductInfo;
-            ab.License=lc;
+            ab.License=LicenseInfo;
             ab.FormClosed+=new FormClosedEventHandler(HandleFormClosed);
             ab.ShowDialog();
         }
@@ -476,7 +484,7 @@ namespace MSSQLDatabaseConverter
             ActivationForm af = new ActivationForm();
             af.StartPosition=FormStartPosition.CenterParent;
             af.pd=ProductInfo;
-            af.lc=lc;
+            af.lc=LicenseInfo;
             af.FormClosed+=new FormClosedEventHandler(HandleFormClosedLogged);
             af.ShowDialog();
         }
@@ -545,7 +553,7 @@ namespace MSSQLDatabaseConverter
 			RowProgressLabel.Refresh();
 			LoadingLabel.Refresh();
            this.ResultList.Refresh();
-           treeView1.Enabled=false;
+           sec6tl15R9.Enabled=false;
 		}
     }
 }

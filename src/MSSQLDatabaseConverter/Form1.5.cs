@@ -14,21 +14,21 @@ public partial class Form1 : Form
 private void ShowReadyStatus()
 {
 LoadingLabel.Text = "สำเร็จ";
-TableTree.Enabled = true;
+sec6tl15R9.Enabled = true;
 LoadingLabel.Refresh();
 }
 private void BeginTreeLoad()
 {
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-TableTree.Nodes.Clear();
-RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
+sec6tl15R9.Nodes.Clear();
+RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
 }
 private void FinishTreeLoad()
 {
-TableTree.ExpandAll();
+sec6tl15R9.ExpandAll();
 LoadingPanel.Visible = false;
 LoadingLabel.Text = "สำเร็จ";
 }
@@ -37,17 +37,17 @@ private void StartSearch()
 FileName = DatabaseTextBox.Text;
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-TableTree.Nodes.Clear();
-RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
+sec6tl15R9.Nodes.Clear();
+RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Visible = true;
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
 }
 private void CompleteLoad()
 {
-if (!string.IsNullOrEmpty(ComputerName))
+if (!string.IsNullOrEmpty(bFurulP7fA))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + ComputerName;
+ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
 }
 LoadingLabel.Text = "สำเร็จ";
 IsTreeLoaded = true;
@@ -58,17 +58,17 @@ private void RestartSearch()
 FileName = DatabaseTextBox.Text;
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-TableTree.Nodes.Clear();
-RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
+sec6tl15R9.Nodes.Clear();
+RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Visible = true;
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
 }
 private void CompleteLoadRetry()
 {
-if (!string.IsNullOrEmpty(ComputerName))
+if (!string.IsNullOrEmpty(bFurulP7fA))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + ComputerName;
+ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
 }
 LoadingLabel.Text = "สำเร็จ";
 IsTreeLoaded = true;
@@ -113,7 +113,7 @@ catch
 }
 ResultList.AddObjects(dataTable.Rows);
 LoadingLabel.Text = "สำเร็จ";
-TableTree.Enabled = true;
+sec6tl15R9.Enabled = true;
 }
 private void DisableWizardButtons()
 {
@@ -123,9 +123,9 @@ MigrationWizard.FinishButtonEnabled = false;
 }
 private void AdvanceWizard()
 {
-if (!string.IsNullOrEmpty(ComputerName))
+if (!string.IsNullOrEmpty(bFurulP7fA))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + ComputerName;
+ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
 }
 IsTreeLoaded = true;
 MigrationWizard.BackButtonEnabled = false;
@@ -136,11 +136,11 @@ MigrationWizard.BackButtonEnabled = false;
 }
 private void BeginTreeUpdate()
 {
-TableTree.BeginUpdate();
+sec6tl15R9.BeginUpdate();
 }
 private void EndTreeUpdate()
 {
-TableTree.EndUpdate();
+sec6tl15R9.EndUpdate();
 }
 private static void HandleFormClosed(object sender, FormClosedEventArgs e)
 {

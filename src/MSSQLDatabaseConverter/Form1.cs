@@ -33,7 +33,7 @@ namespace MSSQLDatabaseConverter
             ImportMode = "Trial";
             encryptedLicense = "";
             LicenseInfo = new Lisense();
-            product = new Product();
+            ProductInfo = new Product();
             server = "Help/welcome.txt";
             registryKeyPath = "software\\7ZK5U89NJCVQ1170803088";
             DatabaseName = "";
@@ -105,7 +105,7 @@ namespace MSSQLDatabaseConverter
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(ApplyActivationResult));
+                this.Invoke(new MethodInvoker(software_activation_status));
             }
             else if (software_activation())
             {
@@ -141,7 +141,7 @@ namespace MSSQLDatabaseConverter
             {
                 EvaluationsDlg dlg = new EvaluationsDlg();
                 dlg.Owner = this;
-                dlg.ProductInfo = product;
+                dlg.ProductInfo = ProductInfo;
                 dlg.StartPosition = FormStartPosition.CenterParent;
                 dlg.FormClosed += OnAboutFormClosed;
                 dlg.ShowDialog();
@@ -243,16 +243,16 @@ namespace MSSQLDatabaseConverter
                     {
                         foreach (XElement el in doc.Elements("Product"))
                         {
-                            product.pd_title = el.Element("pd_title").Value.ToString();
-                            product.pd_version = el.Element("pd_version").Value.ToString();
-                            product.pd_buyurl = el.Element("pd_buyurl").Value.ToString();
-                            product.pd_sales = el.Element("pd_sales").Value.ToString();
-                            product.pd_support = el.Element("pd_support").Value.ToString();
-                            product.pd_helpurl = el.Element("pd_helpurl").Value.ToString();
-                            product.pd_support_url = el.Element("pd_support_url").Value.ToString();
-                            product.pd_about_url = el.Element("pd_about_url").Value.ToString();
-                            product.pd_contact_url = el.Element("pd_contact_url").Value.ToString();
-                            product.pd_demo_url = el.Element("pd_demo_url").Value.ToString();
+                            ProductInfo.pd_title = el.Element("pd_title").Value.ToString();
+                            ProductInfo.pd_version = el.Element("pd_version").Value.ToString();
+                            ProductInfo.pd_buyurl = el.Element("pd_buyurl").Value.ToString();
+                            ProductInfo.pd_sales = el.Element("pd_sales").Value.ToString();
+                            ProductInfo.pd_support = el.Element("pd_support").Value.ToString();
+                            ProductInfo.pd_helpurl = el.Element("pd_helpurl").Value.ToString();
+                            ProductInfo.pd_support_url = el.Element("pd_support_url").Value.ToString();
+                            ProductInfo.pd_about_url = el.Element("pd_about_url").Value.ToString();
+                            ProductInfo.pd_contact_url = el.Element("pd_contact_url").Value.ToString();
+                            ProductInfo.pd_demo_url = el.Element("pd_demo_url").Value.ToString();
                         }
                     }
                 }
