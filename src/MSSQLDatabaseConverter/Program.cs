@@ -14,7 +14,10 @@ namespace MSSQLDatabaseConverter
             Utilities.Startup.Initialize();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            // Mono answers InvokeRequired only for a handle made before Load, which the licence check's worker asks.
+            IntPtr handle = form.Handle;
+            Application.Run(form);
         }
     }
 }

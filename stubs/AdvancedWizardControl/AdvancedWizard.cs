@@ -1,6 +1,8 @@
 // Stand-in for the third-party AdvancedWizardControl: a small working wizard that shows
 // one page of WizardPages at a time, with Help, Back, Next, Finish and Cancel buttons.
 // Next and Back raise their events first and move only if the handlers allow it.
+// Each page gets its window handles when it is added, on the thread that adds it, so that
+// under Mono InvokeRequired answers a worker thread for any page's control, as on Windows.
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
@@ -129,7 +131,14 @@ namespace AdvancedWizardControl.Wizard
             protected override void InsertItem(int index, AdvancedWizardPage item)
             {
                 base.InsertItem(index, item);
+                CreateHandles(item);
                 owner.ShowCurrentPage();
+            }
+
+            private static void CreateHandles(Control control)
+            {
+                IntPtr handle = control.Handle;
+                foreach (Control child in control.Controls) CreateHandles(child);
             }
 
             protected override void ClearItems()
