@@ -5,9 +5,6 @@ set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/MSSQLDatabaseConverter.Tests -v q -nologo
-dotnet build stubs/SqlServerStandIn -v q -nologo
-pgrep -x mariadbd > /dev/null || (service mariadb start || (mysqld_safe > /dev/null 2>&1 & sleep 5))
-mariadb < stubs/SqlServerStandIn/sample.sql
-pgrep -f SqlServerStandIn.exe > /dev/null || (mono stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe > /tmp/SqlServerStandIn.log 2>&1 &)
+bash stubs/SqlServerStandIn/start.sh
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/MSSQLDatabaseConverter.Tests/bin/Debug/net48/MSSQLDatabaseConverter.Tests.dll -parallel none "$@"
