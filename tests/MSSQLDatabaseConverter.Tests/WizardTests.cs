@@ -56,11 +56,12 @@ namespace MSSQLDatabaseConverter.Tests
             }
             using (var program = new RunningProgram())
             {
+                Action cancel = () => program.Do(() => program.Wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
                 program.Answer = DialogResult.Cancel;
-                program.Do(() => program.Wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
+                cancel();
                 Assert.False(program.Form.IsDisposed);
                 program.Answer = DialogResult.OK;
-                program.Do(() => program.Wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
+                cancel();
                 Assert.True(program.Form.IsDisposed);
                 Assert.Equal(StringTable.JoM3MDTR3h(17582), program.Dialogs.Last());
             }
