@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using NodeModels;
 using StringLookup;
 using Xunit;
@@ -90,6 +91,26 @@ namespace MSSQLDatabaseConverter.Tests
             Assert.Contains(" Customer30", customers);
             Assert.DoesNotContain("Customer31", customers);
             Assert.Equal(3, Directory.GetFiles(folder).Length);
+        }
+
+        [Fact]
+        public void MySqlModeLeadsToTheMySqlPageWhichRefusesAnEmptyServerAndReadsATablesColumnNames()
+        {
+            using (var program = new RunningProgram())
+            {
+                Connect(program, RunningProgram.SourceConnection);
+                program.Next();
+                program.Click("mySqlRadio");
+                program.Next();
+                Assert.Equal(StringTable.JoM3MDTR3h(8394), program.PageName);
+                Assert.Equal(StringTable.JoM3MDTR3h(16270), program.NextRefused());
+                using (var target = new MySqlConnection("Server=localhost;Database=Sample;Uid=converter;Pwd=converter"))
+                {
+                    target.Open();
+                    program.Set("MySqlSource", target);
+                    Assert.Equal(new[] { "city", "id", "name" }, program.Do(() => program.Form.getMysqlColumnsName(target, "Customers")).OrderBy(n => n));
+                }
+            }
         }
     }
 }
