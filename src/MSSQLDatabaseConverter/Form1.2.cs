@@ -323,9 +323,10 @@ namespace MSSQLDatabaseConverter
                 bool isCreated = CreateNewMBAccessDatabase(strDestinationFilePath);
                 if (isCreated)
                 {
+                    OleDbConnection cn = null;
                     try
                     {
-                        OleDbConnection cn = new OleDbConnection(AccessConnectionString);
+                        cn = new OleDbConnection(AccessConnectionString);
                         cn.Open();
 
                         foreach (NodeModels.TreeDataHolder table in TableList)
@@ -366,7 +367,7 @@ namespace MSSQLDatabaseConverter
                                     {
                                         cmd.ExecuteNonQuery();
                                     }
-                                    catch (Exception ex) { }
+                                    catch (Exception ex) {  bFurulP7fA += ex.Message; }
 
                                     int index = 0;
                                     int recordCount = dt.Rows.Count;
@@ -444,7 +445,8 @@ namespace MSSQLDatabaseConverter
                         cn.Close();
                         cn.Dispose();
                     }
-                    catch (Exception ex) { }
+                    catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                    finally { if (cn != null) { cn.Dispose(); } }
                 }
                 Process.Start(OutputFolder);
             }
@@ -534,7 +536,7 @@ namespace MSSQLDatabaseConverter
 
                                     string s = StringLookup.StringTable.JoM3MDTR3h(14548) + table.GetLookupKey() + StringLookup.StringTable.JoM3MDTR3h(0) + tName + StringLookup.StringTable.JoM3MDTR3h(14868);
 
-                                    sw.Write(s);
+                                    if (maximumCSVLine > 0) { sw.Write(s); }
 
                                     int index2 = 0;
 
@@ -560,6 +562,7 @@ namespace MSSQLDatabaseConverter
 
                                         if (maximumCSVLine == index)
                                         {
+                                            if (index2 == 100) { sw.Write(s); }
                                             ss += StringLookup.StringTable.JoM3MDTR3h(14232);
                                         }
                                         else
@@ -610,7 +613,7 @@ namespace MSSQLDatabaseConverter
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex) {  bFurulP7fA += ex.Message; }
 
                 Process.Start(OutputFolder);
             }

@@ -474,8 +474,9 @@ namespace MSSQLDatabaseConverter
                                         }
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    bFurulP7fA += ex.Message;
                                 }
 
 
@@ -527,7 +528,7 @@ namespace MSSQLDatabaseConverter
 
                                         ValueStr += parameterName + ",";
 
-                                        cmd.Parameters.AddWithValue(parameterName, obj.ToString());
+                                        cmd.Parameters.AddWithValue(parameterName, obj);
 
                                         parameterIndex++;
                                     }
@@ -562,8 +563,9 @@ namespace MSSQLDatabaseConverter
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                bFurulP7fA += ex.Message;
             }
         }
 

@@ -477,6 +477,7 @@ namespace MSSQLDatabaseConverter
             ab.License=LicenseInfo;
             ab.FormClosed+=new FormClosedEventHandler(HandleFormClosed);
             ab.ShowDialog();
+            ab.Dispose();
         }
         
         private void ShowActivationForm(object sender, EventArgs e)
