@@ -71,7 +71,7 @@ namespace MSSQLDatabaseConverter
                                     int index = 0;
                                     int recordCount = tbl.Rows.Count;
 
-                                    if (sec6tl15R9.InvokeRequired)
+                                    if (TableTree.InvokeRequired)
                                     {
                                         if (action == null)
                                         {
@@ -83,7 +83,7 @@ namespace MSSQLDatabaseConverter
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
-                                        sec6tl15R9.Invoke(action);
+                                        TableTree.Invoke(action);
                                     }
                                     else
                                     {
@@ -132,7 +132,7 @@ namespace MSSQLDatabaseConverter
                                         }
                                         catch (Exception ex) {  bFurulP7fA += ex.Message; }
 
-                                        if (sec6tl15R9.InvokeRequired)
+                                        if (TableTree.InvokeRequired)
                                         {
                                             if (action2 == null)
                                             {
@@ -142,7 +142,7 @@ namespace MSSQLDatabaseConverter
                                                     RowProgressLabel.Text = index.ToString() + StringLookup.StringTable.JoM3MDTR3h(14612) + recordCount.ToString();
                                                 };
                                             }
-                                            sec6tl15R9.Invoke(action2);
+                                            TableTree.Invoke(action2);
                                         }
                                         else
                                         {
@@ -211,7 +211,7 @@ namespace MSSQLDatabaseConverter
                                     int index = 0;
                                     int recordCount = dt.Rows.Count;
 
-                                    if (sec6tl15R9.InvokeRequired)
+                                    if (TableTree.InvokeRequired)
                                     {
                                         if (action == null)
                                         {
@@ -223,7 +223,7 @@ namespace MSSQLDatabaseConverter
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
-                                        sec6tl15R9.Invoke(action);
+                                        TableTree.Invoke(action);
                                     }
                                     else
                                     {
@@ -272,7 +272,7 @@ namespace MSSQLDatabaseConverter
                                         }
                                         catch (Exception ex) {  bFurulP7fA += ex.Message + StringLookup.StringTable.JoM3MDTR3h(14716) + table.GetLookupKey() + StringLookup.StringTable.JoM3MDTR3h(14716) + s; }
 
-                                        if (sec6tl15R9.InvokeRequired)
+                                        if (TableTree.InvokeRequired)
                                         {
                                             if (action2 == null)
                                             {
@@ -282,7 +282,7 @@ namespace MSSQLDatabaseConverter
                                                     RowProgressLabel.Text = index.ToString() + StringLookup.StringTable.JoM3MDTR3h(14612) + recordCount.ToString();
                                                 };
                                             }
-                                            sec6tl15R9.Invoke(action2);
+                                            TableTree.Invoke(action2);
                                         }
                                         else
                                         {
@@ -372,7 +372,7 @@ namespace MSSQLDatabaseConverter
                                     int index = 0;
                                     int recordCount = dt.Rows.Count;
 
-                                    if (sec6tl15R9.InvokeRequired)
+                                    if (TableTree.InvokeRequired)
                                     {
                                         if (action == null)
                                         {
@@ -384,7 +384,7 @@ namespace MSSQLDatabaseConverter
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
-                                        sec6tl15R9.Invoke(action);
+                                        TableTree.Invoke(action);
                                     }
                                     else
                                     {
@@ -421,7 +421,7 @@ namespace MSSQLDatabaseConverter
                                         }
                                         catch (Exception ex) {  bFurulP7fA += ex.Message; }
 
-                                        if (sec6tl15R9.InvokeRequired)
+                                        if (TableTree.InvokeRequired)
                                         {
                                             if (action2 == null)
                                             {
@@ -431,7 +431,7 @@ namespace MSSQLDatabaseConverter
                                                     RowProgressLabel.Text = index.ToString() + StringLookup.StringTable.JoM3MDTR3h(14612) + recordCount.ToString();
                                                 };
                                             }
-                                            sec6tl15R9.Invoke(action2);
+                                            TableTree.Invoke(action2);
                                         }
                                         else
                                         {
@@ -508,7 +508,7 @@ namespace MSSQLDatabaseConverter
 
                                     if (ImportMode == StringLookup.StringTable.JoM3MDTR3h(11174) && maximumCSVLine > 30) { maximumCSVLine = 30; }
 
-                                    if (sec6tl15R9.InvokeRequired)
+                                    if (TableTree.InvokeRequired)
                                     {
                                         if (action == null)
                                         {
@@ -522,7 +522,7 @@ namespace MSSQLDatabaseConverter
                                                 wizardPage.Refresh();
                                             };
                                         }
-                                        sec6tl15R9.Invoke(action);
+                                        TableTree.Invoke(action);
                                     }
                                     else
                                     {
@@ -586,7 +586,7 @@ namespace MSSQLDatabaseConverter
 
                                         outputBuffer = ss;
 
-                                        if (sec6tl15R9.InvokeRequired)
+                                        if (TableTree.InvokeRequired)
                                         {
                                             if (action2 == null)
                                             {
@@ -597,7 +597,7 @@ namespace MSSQLDatabaseConverter
                                                     RowProgressLabel.Text = index.ToString() + StringLookup.StringTable.JoM3MDTR3h(14612) + maximumCSVLine.ToString();
                                                 };
                                             }
-                                            sec6tl15R9.Invoke(action2);
+                                            TableTree.Invoke(action2);
                                         }
                                         else
                                         {

@@ -16,7 +16,7 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.TextBox txtTargetFormatLocation;
         private System.Windows.Forms.Label pathLabel;
         private System.Windows.Forms.Panel treePanel;
-        private System.Windows.Forms.TreeView sec6tl15R9;
+        private System.Windows.Forms.TreeView TableTree;
         private BrightIdeasSoftware.FastObjectListView ResultList;
         private System.Windows.Forms.ImageList treeImages;
         private System.Windows.Forms.RadioButton chkMySQLLocal;
@@ -220,7 +220,7 @@ namespace MSSQLDatabaseConverter
             this.txtRemoteMySQLServer = new System.Windows.Forms.TextBox();
             this.lblMySQLInfo = new System.Windows.Forms.Label();
             this.ResultList = new BrightIdeasSoftware.FastObjectListView();
-            this.sec6tl15R9 = new System.Windows.Forms.TreeView();
+            this.TableTree = new System.Windows.Forms.TreeView();
             this.LoadingPanel = new System.Windows.Forms.Panel();
             this.connectSpinner = new MRG.Controls.UI.LoadingCircle();
             this.LoadingLabel = new System.Windows.Forms.Label();
@@ -369,7 +369,7 @@ namespace MSSQLDatabaseConverter
             // SetupPage
             // 
             this.SetupPage.Controls.Add(this.ResultList);
-            this.SetupPage.Controls.Add(this.sec6tl15R9);
+            this.SetupPage.Controls.Add(this.TableTree);
             this.SetupPage.Controls.Add(this.LoadingPanel);
             this.SetupPage.Name = StringLookup.StringTable.JoM3MDTR3h(7982);
             // 
@@ -551,15 +551,15 @@ namespace MSSQLDatabaseConverter
             this.ResultList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ResultList.Name = "ResultList";
             // 
-            // sec6tl15R9
+            // TableTree
             // 
-            this.sec6tl15R9.CheckBoxes = true;
-            this.sec6tl15R9.Dock = System.Windows.Forms.DockStyle.Left;
-            this.sec6tl15R9.HideSelection = false;
-            this.sec6tl15R9.Name = "sec6tl15R9";
-            this.sec6tl15R9.Size = new System.Drawing.Size(260, 400);
-            this.sec6tl15R9.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeNodeChecked);
-            this.sec6tl15R9.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnSourceNodeSelected);
+            this.TableTree.CheckBoxes = true;
+            this.TableTree.Dock = System.Windows.Forms.DockStyle.Left;
+            this.TableTree.HideSelection = false;
+            this.TableTree.Name = "TableTree";
+            this.TableTree.Size = new System.Drawing.Size(260, 400);
+            this.TableTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeNodeChecked);
+            this.TableTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnSourceNodeSelected);
             // 
             // LoadingPanel
             // 

@@ -275,7 +275,7 @@ namespace MSSQLDatabaseConverter
         
         private void OnSourceNodeSelected(object sender, TreeViewEventArgs e)
         {
-            TreeNode node1=sec6tl15R9.SelectedNode;
+            TreeNode node1=TableTree.SelectedNode;
             ((System.Windows.Forms.ListView)(this.ResultList)).Columns.Clear();
             this.ResultList.ClearObjects();
             CurrentTable=null;
@@ -285,9 +285,9 @@ namespace MSSQLDatabaseConverter
                 }
             }
             if(CurrentTable!=null){
-                sec6tl15R9.Enabled=false;
+                TableTree.Enabled=false;
                 this.ResultList.Refresh();
-                sec6tl15R9.Refresh();
+                TableTree.Refresh();
                 System.ComponentModel.BackgroundWorker worker=new System.ComponentModel.BackgroundWorker();
                 worker.DoWork+=new System.ComponentModel.DoWorkEventHandler(LoadColumnsView);
                 worker.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
@@ -330,13 +330,13 @@ namespace MSSQLDatabaseConverter
         
         private void OnTreeNodeChecked(object sender, TreeViewEventArgs e)
         {
-            sec6tl15R9.Invoke(new MethodInvoker(BeginTreeUpdate));
+            TableTree.Invoke(new MethodInvoker(BeginTreeUpdate));
             if(e.Node.Checked){
                 SetNodeCheckedRecursive(e.Node,true);
             }else
                 SetNodeCheckedRecursive(e.Node,false);
 
-            sec6tl15R9.Invoke(new MethodInvoker(EndTreeUpdate));
+            TableTree.Invoke(new MethodInvoker(EndTreeUpdate));
         }
         
         private bool SetNodeCheckedRecursive(TreeNode parent, bool isChecked)
@@ -554,7 +554,7 @@ namespace MSSQLDatabaseConverter
 			RowProgressLabel.Refresh();
 			LoadingLabel.Refresh();
            this.ResultList.Refresh();
-           sec6tl15R9.Enabled=false;
+           TableTree.Enabled=false;
 		}
     }
 }

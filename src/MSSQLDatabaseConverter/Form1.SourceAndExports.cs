@@ -81,12 +81,12 @@ namespace MSSQLDatabaseConverter
                     continue;
                 }
                 var progress = new ExportContext { Owner = this, Record = new ExportTableState { Record = table }, Name = new ExportState { Name = Path.Combine(OutputFolder, table.GetLookupKey() + ".xml") }, Total = dt.Rows.Count };
-                sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
+                TableTree.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
                 try
                 {
                     dt.WriteXml(progress.Name.Name, XmlWriteMode.WriteSchema);
                     progress.Current = progress.Total;
-                    sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressValue));
+                    TableTree.Invoke(new MethodInvoker(progress.ApplyProgressValue));
                 }
                 catch (Exception ex)
                 {
@@ -133,7 +133,7 @@ namespace MSSQLDatabaseConverter
                         cmd.Connection = cn;
                         string name = ExecuteCreateTable(cmd, dt.Columns, table.GetLookupKey(), 0);
                         var progress = new AccessImportContext { Owner = this, Node = new AccessTableState { Node = table }, Label = new AccessCreateState { Label = OutputFolder }, Total = dt.Rows.Count };
-                        sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
+                        TableTree.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
                         cmd.CommandText = "INSERT INTO [" + name + "] VALUES (" + string.Join(",", Enumerable.Repeat("?", dt.Columns.Count)) + ")";
                         foreach (DataRow row in dt.Rows)
                         {
@@ -155,7 +155,7 @@ namespace MSSQLDatabaseConverter
                             {
                                 bFurulP7fA += ex.Message;
                             }
-                            sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressValue));
+                            TableTree.Invoke(new MethodInvoker(progress.ApplyProgressValue));
                         }
                     }
                 }
@@ -202,7 +202,7 @@ namespace MSSQLDatabaseConverter
                             bFurulP7fA += ex.Message;
                         }
                         var progress = new SourceProgressUpdate { Owner = this, Source = new CurrentItemHolder { Source = table }, Total = dt.Rows.Count };
-                        sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
+                        TableTree.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
                         cmd.CommandText = "INSERT INTO " + name + " VALUES (" + values + ")";
                         foreach (DataRow row in dt.Rows)
                         {
@@ -225,7 +225,7 @@ namespace MSSQLDatabaseConverter
                                 bFurulP7fA += ex.Message;
                                 break;
                             }
-                            sec6tl15R9.Invoke(new MethodInvoker(progress.ApplyProgressValue));
+                            TableTree.Invoke(new MethodInvoker(progress.ApplyProgressValue));
                         }
                     }
                 }

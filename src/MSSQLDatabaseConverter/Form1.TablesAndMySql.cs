@@ -33,17 +33,17 @@ namespace MSSQLDatabaseConverter
 
                     TableList = new List<TreeDataHolder>();
 
-                    sec6tl15R9.Nodes.Clear();
+                    TableTree.Nodes.Clear();
 
-                    RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+                    RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 
                     LoadingLabel.Text = Strings.Berjalan;
                     LoadingLabel.Refresh();
                 };
 
-                if (sec6tl15R9.InvokeRequired)
+                if (TableTree.InvokeRequired)
                 {
-                    sec6tl15R9.Invoke(beginLoad);
+                    TableTree.Invoke(beginLoad);
                 }
                 else
                 {
@@ -87,9 +87,9 @@ namespace MSSQLDatabaseConverter
                                     LoadingPanel.Refresh();
                                 };
 
-                                if (sec6tl15R9.InvokeRequired)
+                                if (TableTree.InvokeRequired)
                                 {
-                                    sec6tl15R9.Invoke(addNode);
+                                    TableTree.Invoke(addNode);
                                 }
                                 else
                                 {
@@ -108,16 +108,16 @@ namespace MSSQLDatabaseConverter
 
                 MethodInvoker finishLoad = delegate
                 {
-                    sec6tl15R9.ExpandAll();
+                    TableTree.ExpandAll();
 
                     LoadingPanel.Visible = false;
 
                     LoadingLabel.Text = Strings.Siap;
                 };
 
-                if (sec6tl15R9.InvokeRequired)
+                if (TableTree.InvokeRequired)
                 {
-                    sec6tl15R9.Invoke(finishLoad);
+                    TableTree.Invoke(finishLoad);
                 }
                 else
                 {
@@ -141,18 +141,18 @@ namespace MSSQLDatabaseConverter
 
                 TableList = new List<TreeDataHolder>();
 
-                sec6tl15R9.Nodes.Clear();
+                TableTree.Nodes.Clear();
 
-                RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+                RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 
                 LoadingLabel.Visible = true;
                 LoadingLabel.Text = Strings.Importing;
                 LoadingLabel.Refresh();
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(beginLoad);
+                TableTree.Invoke(beginLoad);
             }
             else
             {
@@ -182,9 +182,9 @@ namespace MSSQLDatabaseConverter
                                 LoadingPanel.Refresh();
                             };
 
-                            if (sec6tl15R9.InvokeRequired)
+                            if (TableTree.InvokeRequired)
                             {
-                                sec6tl15R9.Invoke(addNode);
+                                TableTree.Invoke(addNode);
                             }
                             else
                             {
@@ -215,9 +215,9 @@ namespace MSSQLDatabaseConverter
                 RootNode.ExpandAll();
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(completeLoad);
+                TableTree.Invoke(completeLoad);
             }
             else
             {
@@ -235,18 +235,18 @@ namespace MSSQLDatabaseConverter
 
                 TableList = new List<TreeDataHolder>();
 
-                sec6tl15R9.Nodes.Clear();
+                TableTree.Nodes.Clear();
 
-                RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+                RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 
                 LoadingLabel.Visible = true;
                 LoadingLabel.Text = Strings.Importing;
                 LoadingLabel.Refresh();
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(beginLoad);
+                TableTree.Invoke(beginLoad);
             }
             else
             {
@@ -276,9 +276,9 @@ namespace MSSQLDatabaseConverter
                                 LoadingPanel.Refresh();
                             };
 
-                            if (sec6tl15R9.InvokeRequired)
+                            if (TableTree.InvokeRequired)
                             {
-                                sec6tl15R9.Invoke(addNode);
+                                TableTree.Invoke(addNode);
                             }
                             else
                             {
@@ -309,9 +309,9 @@ namespace MSSQLDatabaseConverter
                 RootNode.ExpandAll();
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(completeLoad);
+                TableTree.Invoke(completeLoad);
             }
             else
             {
@@ -492,9 +492,9 @@ namespace MSSQLDatabaseConverter
                                     CurrentTargetLabel.Text = DatabaseTextBox.Text;
                                 };
 
-                                if (sec6tl15R9.InvokeRequired)
+                                if (TableTree.InvokeRequired)
                                 {
-                                    sec6tl15R9.Invoke(showTable);
+                                    TableTree.Invoke(showTable);
                                 }
                                 else
                                 {
@@ -549,9 +549,9 @@ namespace MSSQLDatabaseConverter
                                     }
 
 
-                                    if (sec6tl15R9.InvokeRequired)
+                                    if (TableTree.InvokeRequired)
                                     {
-                                        sec6tl15R9.Invoke(showProgress);
+                                        TableTree.Invoke(showProgress);
                                     }
                                     else
                                     {
@@ -584,9 +584,9 @@ namespace MSSQLDatabaseConverter
                 MigrationWizard.FinishButtonEnabled = false;
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(disableButtons);
+                TableTree.Invoke(disableButtons);
             }
             else
             {
@@ -644,9 +644,9 @@ namespace MSSQLDatabaseConverter
                 MigrationWizard.BackButtonEnabled = false;
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(advanceWizard);
+                TableTree.Invoke(advanceWizard);
             }
             else
             {
@@ -669,9 +669,9 @@ namespace MSSQLDatabaseConverter
             int count, A;
             String tname;
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(new MethodInvoker(delegate
+                TableTree.Invoke(new MethodInvoker(delegate
                 {
                     LoadColumnsView(sender, e);
                 }));
@@ -724,7 +724,7 @@ namespace MSSQLDatabaseConverter
 
             LoadingLabel.Text = Strings.Siap;
 
-            sec6tl15R9.Enabled = true;
+            TableTree.Enabled = true;
         }
 
         private void OpenSqlConnection()
@@ -776,9 +776,9 @@ namespace MSSQLDatabaseConverter
                 passwordText = PasswordTextBox.Text;
             };
 
-            if (sec6tl15R9.InvokeRequired)
+            if (TableTree.InvokeRequired)
             {
-                sec6tl15R9.Invoke(readSettings);
+                TableTree.Invoke(readSettings);
             }
             else
             {

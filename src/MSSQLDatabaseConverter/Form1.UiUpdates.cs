@@ -14,21 +14,21 @@ public partial class Form1 : Form
 private void ShowReadyStatus()
 {
 LoadingLabel.Text = "สำเร็จ";
-sec6tl15R9.Enabled = true;
+TableTree.Enabled = true;
 LoadingLabel.Refresh();
 }
 private void BeginTreeLoad()
 {
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-sec6tl15R9.Nodes.Clear();
-RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+TableTree.Nodes.Clear();
+RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
 }
 private void FinishTreeLoad()
 {
-sec6tl15R9.ExpandAll();
+TableTree.ExpandAll();
 LoadingPanel.Visible = false;
 LoadingLabel.Text = "สำเร็จ";
 }
@@ -37,8 +37,8 @@ private void StartSearch()
 FileName = DatabaseTextBox.Text;
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-sec6tl15R9.Nodes.Clear();
-RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+TableTree.Nodes.Clear();
+RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Visible = true;
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
@@ -58,8 +58,8 @@ private void RestartSearch()
 FileName = DatabaseTextBox.Text;
 LoadingPanel.Visible = true;
 TableList = new List<TreeDataHolder>();
-sec6tl15R9.Nodes.Clear();
-RootNode = sec6tl15R9.Nodes.Add(FileName, FileName, 0, 0);
+TableTree.Nodes.Clear();
+RootNode = TableTree.Nodes.Add(FileName, FileName, 0, 0);
 LoadingLabel.Visible = true;
 LoadingLabel.Text = "อ่านข้อมูล";
 LoadingLabel.Refresh();
@@ -113,7 +113,7 @@ catch
 }
 ResultList.AddObjects(dataTable.Rows);
 LoadingLabel.Text = "สำเร็จ";
-sec6tl15R9.Enabled = true;
+TableTree.Enabled = true;
 }
 private void DisableWizardButtons()
 {
@@ -136,11 +136,11 @@ MigrationWizard.BackButtonEnabled = false;
 }
 private void BeginTreeUpdate()
 {
-sec6tl15R9.BeginUpdate();
+TableTree.BeginUpdate();
 }
 private void EndTreeUpdate()
 {
-sec6tl15R9.EndUpdate();
+TableTree.EndUpdate();
 }
 private static void HandleFormClosed(object sender, FormClosedEventArgs e)
 {

@@ -29,7 +29,7 @@ namespace MSSQLDatabaseConverter.Tests
                 Connect(program, RunningProgram.SourceConnection);
                 Assert.Equal(StringTable.JoM3MDTR3h(7982), program.PageName);
                 Assert.Equal(new[] { "Customers", "Orders", "Products" }, program.Get<List<TreeDataHolder>>("TableList").Select(t => t.GetLookupKey()).OrderBy(n => n));
-                var tree = program.Get<TreeView>("sec6tl15R9");
+                var tree = program.Get<TreeView>("TableTree");
                 Func<bool[]> tablesChecked = () => program.Do(() => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Checked).ToArray());
                 Assert.Equal(new[] { true, true, true }, tablesChecked());
                 program.Do(() => { tree.Nodes[0].Checked = true; tree.Nodes[0].Checked = false; });
