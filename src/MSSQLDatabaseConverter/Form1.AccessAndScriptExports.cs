@@ -130,7 +130,7 @@ namespace MSSQLDatabaseConverter
                                         {
                                             cmd.ExecuteNonQuery();
                                         }
-                                        catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                                        catch (Exception ex) {  ImportErrors += ex.Message; }
 
                                         if (TableTree.InvokeRequired)
                                         {
@@ -157,9 +157,9 @@ namespace MSSQLDatabaseConverter
                         cn.Dispose();
                     }
                 }
-                catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                catch (Exception ex) {  ImportErrors += ex.Message; }
             }
-            catch (Exception ex) {  bFurulP7fA += ex.Message; }
+            catch (Exception ex) {  ImportErrors += ex.Message; }
         }
 
         private void ImportTablesWithErrorLog()
@@ -270,7 +270,7 @@ namespace MSSQLDatabaseConverter
                                         {
                                             cmd.ExecuteNonQuery();
                                         }
-                                        catch (Exception ex) {  bFurulP7fA += ex.Message + StringLookup.StringTable.JoM3MDTR3h(14716) + table.GetLookupKey() + StringLookup.StringTable.JoM3MDTR3h(14716) + s; }
+                                        catch (Exception ex) {  ImportErrors += ex.Message + StringLookup.StringTable.JoM3MDTR3h(14716) + table.GetLookupKey() + StringLookup.StringTable.JoM3MDTR3h(14716) + s; }
 
                                         if (TableTree.InvokeRequired)
                                         {
@@ -297,10 +297,10 @@ namespace MSSQLDatabaseConverter
                         cn.Dispose();
                     }
                 }
-                catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                catch (Exception ex) {  ImportErrors += ex.Message; }
 
             }
-            catch (Exception ex) {  bFurulP7fA += ex.Message; }
+            catch (Exception ex) {  ImportErrors += ex.Message; }
         }
 
         private void CreateAccessDatabaseWithTables()
@@ -367,7 +367,7 @@ namespace MSSQLDatabaseConverter
                                     {
                                         cmd.ExecuteNonQuery();
                                     }
-                                    catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                                    catch (Exception ex) {  ImportErrors += ex.Message; }
 
                                     int index = 0;
                                     int recordCount = dt.Rows.Count;
@@ -419,7 +419,7 @@ namespace MSSQLDatabaseConverter
                                         {
                                             cmd.ExecuteNonQuery();
                                         }
-                                        catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                                        catch (Exception ex) {  ImportErrors += ex.Message; }
 
                                         if (TableTree.InvokeRequired)
                                         {
@@ -445,7 +445,7 @@ namespace MSSQLDatabaseConverter
                         cn.Close();
                         cn.Dispose();
                     }
-                    catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                    catch (Exception ex) {  ImportErrors += ex.Message; }
                     finally { if (cn != null) { cn.Dispose(); } }
                 }
                 Process.Start(OutputFolder);
@@ -613,7 +613,7 @@ namespace MSSQLDatabaseConverter
                         }
                     }
                 }
-                catch (Exception ex) {  bFurulP7fA += ex.Message; }
+                catch (Exception ex) {  ImportErrors += ex.Message; }
 
                 Process.Start(OutputFolder);
             }

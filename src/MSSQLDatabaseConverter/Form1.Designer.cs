@@ -135,7 +135,7 @@ namespace MSSQLDatabaseConverter
         private bool isLicensed;
         private bool IsConnectionChecked;
         private string ConnectionError;
-        private string bFurulP7fA;
+        private string ImportErrors;
         private string TargetType;
         private NodeModels.TreeDataHolder CurrentTable;
         private static System.Windows.Forms.FormClosedEventHandler evaluationsClosedHandler;

@@ -25,7 +25,7 @@ namespace MSSQLDatabaseConverter
             }
             catch (Exception ex)
             {
-                bFurulP7fA += ex.Message;
+                ImportErrors += ex.Message;
                 return null;
             }
         }
@@ -47,7 +47,7 @@ namespace MSSQLDatabaseConverter
             }
             catch (Exception ex)
             {
-                bFurulP7fA += ex.Message;
+                ImportErrors += ex.Message;
             }
         }
 
@@ -90,7 +90,7 @@ namespace MSSQLDatabaseConverter
                 }
                 catch (Exception ex)
                 {
-                    bFurulP7fA += ex.Message;
+                    ImportErrors += ex.Message;
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace MSSQLDatabaseConverter
                     }
                     if (!CreateNewACCDBAccessDatabase(Path.Combine(OutputFolder, DatabaseName + ".accdb")))
                     {
-                        bFurulP7fA += "The Access database could not be created in " + OutputFolder;
+                        ImportErrors += "The Access database could not be created in " + OutputFolder;
                         return;
                     }
                 }
@@ -153,7 +153,7 @@ namespace MSSQLDatabaseConverter
                             }
                             catch (Exception ex)
                             {
-                                bFurulP7fA += ex.Message;
+                                ImportErrors += ex.Message;
                             }
                             TableTree.Invoke(new MethodInvoker(progress.ApplyProgressValue));
                         }
@@ -162,7 +162,7 @@ namespace MSSQLDatabaseConverter
             }
             catch (Exception ex)
             {
-                bFurulP7fA += ex.Message;
+                ImportErrors += ex.Message;
             }
         }
 
@@ -199,7 +199,7 @@ namespace MSSQLDatabaseConverter
                         }
                         catch (Exception ex)
                         {
-                            bFurulP7fA += ex.Message;
+                            ImportErrors += ex.Message;
                         }
                         var progress = new SourceProgressUpdate { Owner = this, Source = new CurrentItemHolder { Source = table }, Total = dt.Rows.Count };
                         TableTree.Invoke(new MethodInvoker(progress.ApplyProgressLabels));
@@ -222,7 +222,7 @@ namespace MSSQLDatabaseConverter
                             }
                             catch (Exception ex)
                             {
-                                bFurulP7fA += ex.Message;
+                                ImportErrors += ex.Message;
                                 break;
                             }
                             TableTree.Invoke(new MethodInvoker(progress.ApplyProgressValue));
@@ -232,7 +232,7 @@ namespace MSSQLDatabaseConverter
             }
             catch (Exception ex)
             {
-                bFurulP7fA += ex.Message;
+                ImportErrors += ex.Message;
             }
         }
     }

@@ -203,9 +203,9 @@ namespace MSSQLDatabaseConverter
 
             MethodInvoker completeLoad = delegate
             {
-                if (!string.IsNullOrEmpty(bFurulP7fA))
+                if (!string.IsNullOrEmpty(ImportErrors))
                 {
-                    ErrorLabel.Text = Strings.Erro_Importing + bFurulP7fA;
+                    ErrorLabel.Text = Strings.Erro_Importing + ImportErrors;
                 }
 
                 LoadingLabel.Text = Strings.Siap;
@@ -297,9 +297,9 @@ namespace MSSQLDatabaseConverter
 
             MethodInvoker completeLoad = delegate
             {
-                if (!string.IsNullOrEmpty(bFurulP7fA))
+                if (!string.IsNullOrEmpty(ImportErrors))
                 {
-                    ErrorLabel.Text = Strings.Erro_Importing + bFurulP7fA;
+                    ErrorLabel.Text = Strings.Erro_Importing + ImportErrors;
                 }
 
                 LoadingLabel.Text = Strings.Siap;
@@ -476,7 +476,7 @@ namespace MSSQLDatabaseConverter
                                 }
                                 catch (Exception ex)
                                 {
-                                    bFurulP7fA += ex.Message;
+                                    ImportErrors += ex.Message;
                                 }
 
 
@@ -544,7 +544,7 @@ namespace MSSQLDatabaseConverter
                                     }
                                     catch (Exception uex)
                                     {
-                                        bFurulP7fA += uex.Message;
+                                        ImportErrors += uex.Message;
                                         break;
                                     }
 
@@ -565,7 +565,7 @@ namespace MSSQLDatabaseConverter
             }
             catch (Exception ex)
             {
-                bFurulP7fA += ex.Message;
+                ImportErrors += ex.Message;
             }
         }
 
@@ -629,9 +629,9 @@ namespace MSSQLDatabaseConverter
 
             MethodInvoker advanceWizard = delegate
             {
-                if (!string.IsNullOrEmpty(bFurulP7fA))
+                if (!string.IsNullOrEmpty(ImportErrors))
                 {
-                    ErrorLabel.Text = Strings.Erro_Importing + bFurulP7fA;
+                    ErrorLabel.Text = Strings.Erro_Importing + ImportErrors;
                 }
 
                 IsTreeLoaded = true;

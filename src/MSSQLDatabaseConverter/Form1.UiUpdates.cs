@@ -45,9 +45,9 @@ LoadingLabel.Refresh();
 }
 private void CompleteLoad()
 {
-if (!string.IsNullOrEmpty(bFurulP7fA))
+if (!string.IsNullOrEmpty(ImportErrors))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
+ErrorLabel.Text = "คอมพิวเตอร์" + ImportErrors;
 }
 LoadingLabel.Text = "สำเร็จ";
 IsTreeLoaded = true;
@@ -66,9 +66,9 @@ LoadingLabel.Refresh();
 }
 private void CompleteLoadRetry()
 {
-if (!string.IsNullOrEmpty(bFurulP7fA))
+if (!string.IsNullOrEmpty(ImportErrors))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
+ErrorLabel.Text = "คอมพิวเตอร์" + ImportErrors;
 }
 LoadingLabel.Text = "สำเร็จ";
 IsTreeLoaded = true;
@@ -123,9 +123,9 @@ MigrationWizard.FinishButtonEnabled = false;
 }
 private void AdvanceWizard()
 {
-if (!string.IsNullOrEmpty(bFurulP7fA))
+if (!string.IsNullOrEmpty(ImportErrors))
 {
-ErrorLabel.Text = "คอมพิวเตอร์" + bFurulP7fA;
+ErrorLabel.Text = "คอมพิวเตอร์" + ImportErrors;
 }
 IsTreeLoaded = true;
 MigrationWizard.BackButtonEnabled = false;
