@@ -120,10 +120,10 @@ namespace MSSQLDatabaseConverter
         private string outputBuffer;
         private ADODB.Connection oleDbConnection;
         private string AccessConnectionString;
-        private System.ComponentModel.BackgroundWorker backgroundWorker2;
+        private System.ComponentModel.BackgroundWorker conversionWorker;
         private System.Collections.Generic.List<NodeModels.TreeDataHolder> TableList;
-        private AdvancedWizardControl.EventArguments.WizardEventArgs gWizardEventArgs;
-        private object wizardControl_param1;
+        private AdvancedWizardControl.EventArguments.WizardEventArgs pageChangeArgs;
+        private object pageChangeSender;
         private string FileName;
         private bool IsTreeLoaded;
         private bool IsSqlConnected;
@@ -161,7 +161,7 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.Label mySqlPasswordLabel;
         private string server;
         private string SqlServerStrConn;
-        private string PNow0x1UZl;
+        private string SourceType;
 
         /// <summary>
         /// Clean up any resources being used.

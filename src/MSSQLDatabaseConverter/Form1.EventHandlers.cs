@@ -19,8 +19,8 @@ namespace MSSQLDatabaseConverter
     {
         private void OnWizardPageChanging(object sender, WizardEventArgs e)
         {
-            gWizardEventArgs=e;
-            wizardControl_param1=sender;
+            pageChangeArgs=e;
+            pageChangeSender=sender;
             string name=this.MigrationWizard.WizardPages[e.CurrentPageIndex].Name;
 
             if(name==StringTable.JoM3MDTR3h(9170)){
@@ -176,11 +176,11 @@ namespace MSSQLDatabaseConverter
                         lblMSSQLLog.Text=StringTable.JoM3MDTR3h(16824);
                         e.AllowPageChange=true;
                         if(IsMySqlConnected){
-                            backgroundWorker2=new System.ComponentModel.BackgroundWorker();
-                            backgroundWorker2.DoWork+=new System.ComponentModel.DoWorkEventHandler(RunWizardStep);
-                            backgroundWorker2.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
-                            backgroundWorker2.WorkerReportsProgress=true;
-                            backgroundWorker2.RunWorkerAsync();
+                            conversionWorker=new System.ComponentModel.BackgroundWorker();
+                            conversionWorker.DoWork+=new System.ComponentModel.DoWorkEventHandler(RunWizardStep);
+                            conversionWorker.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
+                            conversionWorker.WorkerReportsProgress=true;
+                            conversionWorker.RunWorkerAsync();
                         }
                     }
                     else{
@@ -253,11 +253,11 @@ namespace MSSQLDatabaseConverter
                         }
                         e.AllowPageChange=true;
                         if(IsTreeLoaded){
-                            backgroundWorker2=new System.ComponentModel.BackgroundWorker();
-                            backgroundWorker2.DoWork+=new System.ComponentModel.DoWorkEventHandler(RunWizardStep);
-                            backgroundWorker2.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
-                            backgroundWorker2.WorkerReportsProgress=true;
-                            backgroundWorker2.RunWorkerAsync();
+                            conversionWorker=new System.ComponentModel.BackgroundWorker();
+                            conversionWorker.DoWork+=new System.ComponentModel.DoWorkEventHandler(RunWizardStep);
+                            conversionWorker.ProgressChanged+=new System.ComponentModel.ProgressChangedEventHandler(OnCopyProgressChanged);
+                            conversionWorker.WorkerReportsProgress=true;
+                            conversionWorker.RunWorkerAsync();
                         }
                     }else{
                          MessageBox.Show(StringTable.JoM3MDTR3h(17434),ProductInfo.pd_title); 

@@ -51,7 +51,7 @@ namespace MSSQLDatabaseConverter
             }
         }
 
-        private bool nIZCR0HAoT(string[] columnNames, string columnName)
+        private bool ContainsColumn(string[] columnNames, string columnName)
         {
             return Array.Exists(columnNames, name => string.Equals(name, columnName, StringComparison.OrdinalIgnoreCase));
         }

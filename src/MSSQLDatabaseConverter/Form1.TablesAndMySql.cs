@@ -53,7 +53,7 @@ namespace MSSQLDatabaseConverter
 
                 try
                 {
-                    if (PNow0x1UZl == Strings.Microsoft_SQL_Server)
+                    if (SourceType == Strings.Microsoft_SQL_Server)
                     {
                         ImportDatabase(SourceFilePath);
                     }
@@ -449,7 +449,7 @@ namespace MSSQLDatabaseConverter
                                         {
                                             try
                                             {
-                                                if (!nIZCR0HAoT(existing_columns, col.ColumnName))
+                                                if (!ContainsColumn(existing_columns, col.ColumnName))
                                                 {
                                                     try
                                                     {
