@@ -519,7 +519,7 @@ namespace MSSQLDatabaseConverter
                                                 CurrentTableLabel.Text = table.GetLookupKey();
                                                 ConnectionLabel.Text = BlankText;
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
-                                                wizardPage.Refresh();
+                                                wizardPageProgress.Refresh();
                                             };
                                         }
                                         TableTree.Invoke(action);
@@ -531,7 +531,7 @@ namespace MSSQLDatabaseConverter
                                         CurrentTableLabel.Text = table.GetLookupKey();
                                         ConnectionLabel.Text = BlankText;
                                         CurrentTargetLabel.Text = strDestinationFilePath;
-                                        wizardPage.Refresh();
+                                        wizardPageProgress.Refresh();
                                     }
 
                                     string s = StringLookup.StringTable.JoM3MDTR3h(14548) + table.GetLookupKey() + StringLookup.StringTable.JoM3MDTR3h(0) + tName + StringLookup.StringTable.JoM3MDTR3h(14868);

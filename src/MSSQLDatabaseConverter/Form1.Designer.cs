@@ -8,10 +8,10 @@ namespace MSSQLDatabaseConverter
         private System.ComponentModel.IContainer components = null;
 
         private AdvancedWizardControl.Wizard.AdvancedWizard MigrationWizard;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage welcomePage;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage ResultPage;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage SetupPage;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage ActivationPage;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageMySQLServer;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageSelectDestinationFormat;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageSelectdatabases;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageServerDetails;
         private System.Windows.Forms.Button browseButton;
         private System.Windows.Forms.TextBox txtTargetFormatLocation;
         private System.Windows.Forms.Label pathLabel;
@@ -34,8 +34,8 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.TableLayoutPanel buttonLayout;
         private System.Windows.Forms.PictureBox helpPicture;
         private System.Windows.Forms.Label ErrorLabel;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPage;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage confirmPage;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageProgress;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageSelectAccessFileFolder;
         private System.Windows.Forms.Button nextButton;
         private System.Windows.Forms.TextBox txtmysqlLocalPw;
         private System.Windows.Forms.Label userLabel;
@@ -54,7 +54,7 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.Label ConnectionLabel;
         private System.Windows.Forms.Label titleLabel;
         private System.Windows.Forms.Label subtitleLabel;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage summaryPage;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageFinish;
         private System.Windows.Forms.Label summaryLabel;
         private System.Windows.Forms.TextBox PasswordTextBox;
         private System.Windows.Forms.TextBox DatabaseTextBox;
@@ -70,7 +70,7 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.Label schemaLabel;
         private System.Windows.Forms.Label lblMSSQLLog;
         private System.Windows.Forms.Label errorLabel;
-        private AdvancedWizardControl.WizardPages.AdvancedWizardPage IntroPage;
+        private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageStart;
         private System.Windows.Forms.Panel licensePanel;
         private System.Windows.Forms.RadioButton acceptLicenseRadio;
         private System.Windows.Forms.RadioButton declineLicenseRadio;
@@ -195,14 +195,14 @@ namespace MSSQLDatabaseConverter
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MigrationWizard = new AdvancedWizardControl.Wizard.AdvancedWizard();
             this.ErrorLabel = new System.Windows.Forms.Label();
-            this.IntroPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.ActivationPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.SetupPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.ResultPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.confirmPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.welcomePage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.wizardPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
-            this.summaryPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageStart = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageServerDetails = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageSelectdatabases = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageSelectDestinationFormat = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageSelectAccessFileFolder = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageMySQLServer = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageProgress = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.wizardPageFinish = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
             this.titleLabel = new System.Windows.Forms.Label();
             this.subtitleLabel = new System.Windows.Forms.Label();
             this.chkMySQLLocal = new System.Windows.Forms.RadioButton();
@@ -326,14 +326,14 @@ namespace MSSQLDatabaseConverter
             // 
             // MigrationWizard
             // 
-            this.MigrationWizard.WizardPages.Add(this.IntroPage);
-            this.MigrationWizard.WizardPages.Add(this.ActivationPage);
-            this.MigrationWizard.WizardPages.Add(this.SetupPage);
-            this.MigrationWizard.WizardPages.Add(this.ResultPage);
-            this.MigrationWizard.WizardPages.Add(this.confirmPage);
-            this.MigrationWizard.WizardPages.Add(this.welcomePage);
-            this.MigrationWizard.WizardPages.Add(this.wizardPage);
-            this.MigrationWizard.WizardPages.Add(this.summaryPage);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageStart);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageServerDetails);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageSelectdatabases);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageSelectDestinationFormat);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageSelectAccessFileFolder);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageMySQLServer);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageProgress);
+            this.MigrationWizard.WizardPages.Add(this.wizardPageFinish);
             this.MigrationWizard.Dock = System.Windows.Forms.DockStyle.Fill;
             this.MigrationWizard.FinishButtonEnabled = false;
             this.MigrationWizard.Name = "MigrationWizard";
@@ -351,78 +351,78 @@ namespace MSSQLDatabaseConverter
             this.ErrorLabel.Name = "ErrorLabel";
             this.ErrorLabel.Size = new System.Drawing.Size(926, 20);
             // 
-            // IntroPage
+            // wizardPageStart
             // 
-            this.IntroPage.Controls.Add(this.titleLabel);
-            this.IntroPage.Controls.Add(this.subtitleLabel);
-            this.IntroPage.Name = "IntroPage";
+            this.wizardPageStart.Controls.Add(this.titleLabel);
+            this.wizardPageStart.Controls.Add(this.subtitleLabel);
+            this.wizardPageStart.Name = "wizardPageStart";
             // 
-            // ActivationPage
+            // wizardPageServerDetails
             // 
-            this.ActivationPage.Controls.Add(this.chkMySQLLocal);
-            this.ActivationPage.Controls.Add(this.grpMySQLLocalInfo);
-            this.ActivationPage.Controls.Add(this.chkRemoteServer);
-            this.ActivationPage.Controls.Add(this.grpMySQLRemoteServerInfo);
-            this.ActivationPage.Controls.Add(this.lblMySQLInfo);
-            this.ActivationPage.Name = StringLookup.StringTable.JoM3MDTR3h(3968);
+            this.wizardPageServerDetails.Controls.Add(this.chkMySQLLocal);
+            this.wizardPageServerDetails.Controls.Add(this.grpMySQLLocalInfo);
+            this.wizardPageServerDetails.Controls.Add(this.chkRemoteServer);
+            this.wizardPageServerDetails.Controls.Add(this.grpMySQLRemoteServerInfo);
+            this.wizardPageServerDetails.Controls.Add(this.lblMySQLInfo);
+            this.wizardPageServerDetails.Name = StringLookup.StringTable.JoM3MDTR3h(3968);
             // 
-            // SetupPage
+            // wizardPageSelectdatabases
             // 
-            this.SetupPage.Controls.Add(this.ResultList);
-            this.SetupPage.Controls.Add(this.TableTree);
-            this.SetupPage.Controls.Add(this.LoadingPanel);
-            this.SetupPage.Name = StringLookup.StringTable.JoM3MDTR3h(7982);
+            this.wizardPageSelectdatabases.Controls.Add(this.ResultList);
+            this.wizardPageSelectdatabases.Controls.Add(this.TableTree);
+            this.wizardPageSelectdatabases.Controls.Add(this.LoadingPanel);
+            this.wizardPageSelectdatabases.Name = StringLookup.StringTable.JoM3MDTR3h(7982);
             // 
-            // ResultPage
+            // wizardPageSelectDestinationFormat
             // 
-            this.ResultPage.Controls.Add(this.formatLabel);
-            this.ResultPage.Controls.Add(this.accessRadio);
-            this.ResultPage.Controls.Add(this.mdbRadio);
-            this.ResultPage.Controls.Add(this.mySqlRadio);
-            this.ResultPage.Controls.Add(this.accessFileRadio);
-            this.ResultPage.Controls.Add(this.sqlScriptRadio);
-            this.ResultPage.Controls.Add(this.xmlRadio);
-            this.ResultPage.Controls.Add(this.modePanel);
-            this.ResultPage.Name = StringLookup.StringTable.JoM3MDTR3h(6804);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.formatLabel);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.accessRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.mdbRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.mySqlRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.accessFileRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.sqlScriptRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.xmlRadio);
+            this.wizardPageSelectDestinationFormat.Controls.Add(this.modePanel);
+            this.wizardPageSelectDestinationFormat.Name = StringLookup.StringTable.JoM3MDTR3h(6804);
             // 
-            // confirmPage
+            // wizardPageSelectAccessFileFolder
             // 
-            this.confirmPage.Controls.Add(this.pathLabel);
-            this.confirmPage.Controls.Add(this.txtTargetFormatLocation);
-            this.confirmPage.Controls.Add(this.browseButton);
-            this.confirmPage.Controls.Add(this.folderRadio);
-            this.confirmPage.Controls.Add(this.fileRadio);
-            this.confirmPage.Controls.Add(this.pic_spreadsheet);
-            this.confirmPage.Name = StringLookup.StringTable.JoM3MDTR3h(6212);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.pathLabel);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.txtTargetFormatLocation);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.browseButton);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.folderRadio);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.fileRadio);
+            this.wizardPageSelectAccessFileFolder.Controls.Add(this.pic_spreadsheet);
+            this.wizardPageSelectAccessFileFolder.Name = StringLookup.StringTable.JoM3MDTR3h(6212);
             // 
-            // welcomePage
+            // wizardPageMySQLServer
             // 
-            this.welcomePage.Controls.Add(this.mySqlServerLabel);
-            this.welcomePage.Controls.Add(this.ServerTextBox);
-            this.welcomePage.Controls.Add(this.mySqlPortLabel);
-            this.welcomePage.Controls.Add(this.PortTextBox);
-            this.welcomePage.Controls.Add(this.mySqlDatabaseLabel);
-            this.welcomePage.Controls.Add(this.DatabaseTextBox);
-            this.welcomePage.Controls.Add(this.mySqlUserLabel);
-            this.welcomePage.Controls.Add(this.UserTextBox);
-            this.welcomePage.Controls.Add(this.mySqlPasswordLabel);
-            this.welcomePage.Controls.Add(this.PasswordTextBox);
-            this.welcomePage.Name = StringLookup.StringTable.JoM3MDTR3h(8394);
+            this.wizardPageMySQLServer.Controls.Add(this.mySqlServerLabel);
+            this.wizardPageMySQLServer.Controls.Add(this.ServerTextBox);
+            this.wizardPageMySQLServer.Controls.Add(this.mySqlPortLabel);
+            this.wizardPageMySQLServer.Controls.Add(this.PortTextBox);
+            this.wizardPageMySQLServer.Controls.Add(this.mySqlDatabaseLabel);
+            this.wizardPageMySQLServer.Controls.Add(this.DatabaseTextBox);
+            this.wizardPageMySQLServer.Controls.Add(this.mySqlUserLabel);
+            this.wizardPageMySQLServer.Controls.Add(this.UserTextBox);
+            this.wizardPageMySQLServer.Controls.Add(this.mySqlPasswordLabel);
+            this.wizardPageMySQLServer.Controls.Add(this.PasswordTextBox);
+            this.wizardPageMySQLServer.Name = StringLookup.StringTable.JoM3MDTR3h(8394);
             // 
-            // wizardPage
+            // wizardPageProgress
             // 
-            this.wizardPage.Controls.Add(this.ConnectionLabel);
-            this.wizardPage.Controls.Add(this.CurrentTableLabel);
-            this.wizardPage.Controls.Add(this.CurrentTargetLabel);
-            this.wizardPage.Controls.Add(this.CopyProgress);
-            this.wizardPage.Controls.Add(this.RowProgressLabel);
-            this.wizardPage.Controls.Add(this.lblMSSQLLog);
-            this.wizardPage.Name = StringLookup.StringTable.JoM3MDTR3h(5112);
+            this.wizardPageProgress.Controls.Add(this.ConnectionLabel);
+            this.wizardPageProgress.Controls.Add(this.CurrentTableLabel);
+            this.wizardPageProgress.Controls.Add(this.CurrentTargetLabel);
+            this.wizardPageProgress.Controls.Add(this.CopyProgress);
+            this.wizardPageProgress.Controls.Add(this.RowProgressLabel);
+            this.wizardPageProgress.Controls.Add(this.lblMSSQLLog);
+            this.wizardPageProgress.Name = StringLookup.StringTable.JoM3MDTR3h(5112);
             // 
-            // summaryPage
+            // wizardPageFinish
             // 
-            this.summaryPage.Controls.Add(this.summaryLabel);
-            this.summaryPage.Name = "summaryPage";
+            this.wizardPageFinish.Controls.Add(this.summaryLabel);
+            this.wizardPageFinish.Name = "wizardPageFinish";
             // 
             // titleLabel
             // 

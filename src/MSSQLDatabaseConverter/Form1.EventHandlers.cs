@@ -57,44 +57,44 @@ namespace MSSQLDatabaseConverter
                 }else{
                     if(CurrentStep==StringTable.JoM3MDTR3h(15678)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15688)){
                         pic_spreadsheet.Visible=true;
                          MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(11164)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15702)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15714)){
                         if(ImportMode==StringTable.JoM3MDTR3h(11174)){
@@ -103,44 +103,44 @@ namespace MSSQLDatabaseConverter
                             return;
                         }else{
                             MigrationWizard.WizardPages.Clear();
-                            MigrationWizard.WizardPages.Add(IntroPage);
-                            MigrationWizard.WizardPages.Add(ActivationPage);
-                            MigrationWizard.WizardPages.Add(SetupPage);
-                            MigrationWizard.WizardPages.Add(ResultPage);
-                            MigrationWizard.WizardPages.Add(confirmPage);
-                            MigrationWizard.WizardPages.Add(wizardPage);
-                            MigrationWizard.WizardPages.Add(summaryPage);
+                            MigrationWizard.WizardPages.Add(wizardPageStart);
+                            MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                            MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                            MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                            MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                            MigrationWizard.WizardPages.Add(wizardPageProgress);
+                            MigrationWizard.WizardPages.Add(wizardPageFinish);
                         }
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15738)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15760)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(welcomePage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageMySQLServer);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     else if(CurrentStep==StringTable.JoM3MDTR3h(15724)){
                         MigrationWizard.WizardPages.Clear();
-                        MigrationWizard.WizardPages.Add(IntroPage);
-                        MigrationWizard.WizardPages.Add(ActivationPage);
-                        MigrationWizard.WizardPages.Add(SetupPage);
-                        MigrationWizard.WizardPages.Add(ResultPage);
-                        MigrationWizard.WizardPages.Add(confirmPage);
-                        MigrationWizard.WizardPages.Add(wizardPage);
-                        MigrationWizard.WizardPages.Add(summaryPage);
+                        MigrationWizard.WizardPages.Add(wizardPageStart);
+                        MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
+                        MigrationWizard.WizardPages.Add(wizardPageSelectAccessFileFolder);
+                        MigrationWizard.WizardPages.Add(wizardPageProgress);
+                        MigrationWizard.WizardPages.Add(wizardPageFinish);
                     }
                     e.AllowPageChange=true;
                 }

@@ -261,7 +261,7 @@ Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Item.Item.GetLookupKey();
 Owner.ConnectionLabel.Text = Owner.BlankText;
 Owner.CurrentTargetLabel.Text = Path.Path;
-Owner.wizardPage.Refresh();
+Owner.wizardPageProgress.Refresh();
 }
 public void WriteEntryValue()
 {

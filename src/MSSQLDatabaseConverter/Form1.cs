@@ -86,10 +86,10 @@ namespace MSSQLDatabaseConverter
 
             connectSpinner.Active = true;
             MigrationWizard.WizardPages.Clear();
-            MigrationWizard.WizardPages.Add(IntroPage);
-            MigrationWizard.WizardPages.Add(ActivationPage);
-            MigrationWizard.WizardPages.Add(SetupPage);
-            MigrationWizard.WizardPages.Add(ResultPage);
+            MigrationWizard.WizardPages.Add(wizardPageStart);
+            MigrationWizard.WizardPages.Add(wizardPageServerDetails);
+            MigrationWizard.WizardPages.Add(wizardPageSelectdatabases);
+            MigrationWizard.WizardPages.Add(wizardPageSelectDestinationFormat);
 
             modePanel.Visible = false;
         }

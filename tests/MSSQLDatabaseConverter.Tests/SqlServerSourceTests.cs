@@ -84,7 +84,7 @@ namespace MSSQLDatabaseConverter.Tests
                 Assert.Equal(StringTable.JoM3MDTR3h(17434), program.NextRefused());
                 program.Set("OutputFolder", folder + "/");
                 program.Next();
-                program.WaitFor(() => program.PageName == "summaryPage");
+                program.WaitFor(() => program.PageName == "wizardPageFinish");
                 Assert.Equal(StringTable.JoM3MDTR3h(16642), program.Dialogs.Last());
             }
             string customers = File.ReadAllText(Directory.GetFiles(folder).Single(f => f.Contains("Customers")));

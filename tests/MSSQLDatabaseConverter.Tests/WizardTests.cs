@@ -13,7 +13,7 @@ namespace MSSQLDatabaseConverter.Tests
         {
             using (var program = new RunningProgram())
             {
-                Assert.Equal("IntroPage", program.PageName);
+                Assert.Equal("wizardPageStart", program.PageName);
                 Assert.Equal(4, program.Do(() => program.Wizard.WizardPages.Count));
                 var menu = program.Get<MenuStrip>("mainMenu");
                 Assert.Equal(new[] { "&File", "&Tools", "&Help" }, program.Do(() => menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray()));
