@@ -19,7 +19,7 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.TreeView TableTree;
         private BrightIdeasSoftware.FastObjectListView ResultList;
         private System.Windows.Forms.ImageList treeImages;
-        private System.Windows.Forms.RadioButton chkMySQLLocal;
+        private System.Windows.Forms.RadioButton chkLocalServer;
         private System.Windows.Forms.RadioButton chkRemoteServer;
         private System.Windows.Forms.RadioButton mySqlRadio;
         private System.Windows.Forms.RadioButton sqlServerRadio;
@@ -37,7 +37,7 @@ namespace MSSQLDatabaseConverter
         private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageProgress;
         private AdvancedWizardControl.WizardPages.AdvancedWizardPage wizardPageSelectAccessFileFolder;
         private System.Windows.Forms.Button nextButton;
-        private System.Windows.Forms.TextBox txtmysqlLocalPw;
+        private System.Windows.Forms.TextBox txtLocalServerPw;
         private System.Windows.Forms.Label userLabel;
         private System.Windows.Forms.Label RowProgressLabel;
         private System.Windows.Forms.ProgressBar CopyProgress;
@@ -79,18 +79,18 @@ namespace MSSQLDatabaseConverter
         private System.Windows.Forms.Label serialLabel;
         private System.Windows.Forms.Label expiryLabel;
         private System.Windows.Forms.Label licenseLabel;
-        private System.Windows.Forms.TextBox txtMySQLLocalPort;
-        private System.Windows.Forms.TextBox txtMySQLLocalHost;
-        private System.Windows.Forms.TextBox txtmysqlLocalLogin;
-        private System.Windows.Forms.TextBox txtRemoteMySQLServer;
+        private System.Windows.Forms.TextBox txtLocalServerPort;
+        private System.Windows.Forms.TextBox txtLocalServerHost;
+        private System.Windows.Forms.TextBox txtLocalServerLogin;
+        private System.Windows.Forms.TextBox txtRemoteServer;
         private System.Windows.Forms.TextBox nameTextBox;
         private System.Windows.Forms.Label emailLabel;
         private System.Windows.Forms.Label companyLabel;
         private System.Windows.Forms.PictureBox licensePicture;
-        private System.Windows.Forms.Panel grpMySQLLocalInfo;
-        private System.Windows.Forms.Panel grpMySQLRemoteServerInfo;
+        private System.Windows.Forms.Panel grpLocalServerInfo;
+        private System.Windows.Forms.Panel grpRemoteServerInfo;
         private System.Windows.Forms.Panel LoadingPanel;
-        private System.Windows.Forms.Label lblMySQLInfo;
+        private System.Windows.Forms.Label lblServerInfo;
         private MRG.Controls.UI.LoadingCircle connectSpinner;
         private System.Windows.Forms.Panel progressPanel;
         private MRG.Controls.UI.LoadingCircle progressSpinner;
@@ -205,20 +205,20 @@ namespace MSSQLDatabaseConverter
             this.wizardPageFinish = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
             this.titleLabel = new System.Windows.Forms.Label();
             this.subtitleLabel = new System.Windows.Forms.Label();
-            this.chkMySQLLocal = new System.Windows.Forms.RadioButton();
-            this.grpMySQLLocalInfo = new System.Windows.Forms.Panel();
+            this.chkLocalServer = new System.Windows.Forms.RadioButton();
+            this.grpLocalServerInfo = new System.Windows.Forms.Panel();
             this.hostLabel = new System.Windows.Forms.Label();
-            this.txtMySQLLocalHost = new System.Windows.Forms.TextBox();
+            this.txtLocalServerHost = new System.Windows.Forms.TextBox();
             this.portLabel = new System.Windows.Forms.Label();
-            this.txtMySQLLocalPort = new System.Windows.Forms.TextBox();
+            this.txtLocalServerPort = new System.Windows.Forms.TextBox();
             this.userLabel = new System.Windows.Forms.Label();
-            this.txtmysqlLocalLogin = new System.Windows.Forms.TextBox();
+            this.txtLocalServerLogin = new System.Windows.Forms.TextBox();
             this.passwordLabel = new System.Windows.Forms.Label();
-            this.txtmysqlLocalPw = new System.Windows.Forms.TextBox();
+            this.txtLocalServerPw = new System.Windows.Forms.TextBox();
             this.chkRemoteServer = new System.Windows.Forms.RadioButton();
-            this.grpMySQLRemoteServerInfo = new System.Windows.Forms.Panel();
-            this.txtRemoteMySQLServer = new System.Windows.Forms.TextBox();
-            this.lblMySQLInfo = new System.Windows.Forms.Label();
+            this.grpRemoteServerInfo = new System.Windows.Forms.Panel();
+            this.txtRemoteServer = new System.Windows.Forms.TextBox();
+            this.lblServerInfo = new System.Windows.Forms.Label();
             this.ResultList = new BrightIdeasSoftware.FastObjectListView();
             this.TableTree = new System.Windows.Forms.TreeView();
             this.LoadingPanel = new System.Windows.Forms.Panel();
@@ -359,11 +359,11 @@ namespace MSSQLDatabaseConverter
             // 
             // wizardPageServerDetails
             // 
-            this.wizardPageServerDetails.Controls.Add(this.chkMySQLLocal);
-            this.wizardPageServerDetails.Controls.Add(this.grpMySQLLocalInfo);
+            this.wizardPageServerDetails.Controls.Add(this.chkLocalServer);
+            this.wizardPageServerDetails.Controls.Add(this.grpLocalServerInfo);
             this.wizardPageServerDetails.Controls.Add(this.chkRemoteServer);
-            this.wizardPageServerDetails.Controls.Add(this.grpMySQLRemoteServerInfo);
-            this.wizardPageServerDetails.Controls.Add(this.lblMySQLInfo);
+            this.wizardPageServerDetails.Controls.Add(this.grpRemoteServerInfo);
+            this.wizardPageServerDetails.Controls.Add(this.lblServerInfo);
             this.wizardPageServerDetails.Name = StringLookup.StringTable.JoM3MDTR3h(3968);
             // 
             // wizardPageSelectdatabases
@@ -439,29 +439,29 @@ namespace MSSQLDatabaseConverter
             this.subtitleLabel.Name = "subtitleLabel";
             this.subtitleLabel.Text = "This wizard copies the tables of a Microsoft SQL Server database into Microsoft Access, SQL script files, XML or a MySQL server.\r\n\r\nClick Next to begin.";
             // 
-            // chkMySQLLocal
+            // chkLocalServer
             // 
-            this.chkMySQLLocal.Location = new System.Drawing.Point(20, 15);
-            this.chkMySQLLocal.Name = "chkMySQLLocal";
-            this.chkMySQLLocal.Size = new System.Drawing.Size(300, 24);
-            this.chkMySQLLocal.Text = "Local SQL Server";
-            this.chkMySQLLocal.Checked = true;
-            this.chkMySQLLocal.CheckedChanged += new System.EventHandler(this.UpdateSourceControlsEnabled);
+            this.chkLocalServer.Location = new System.Drawing.Point(20, 15);
+            this.chkLocalServer.Name = "chkLocalServer";
+            this.chkLocalServer.Size = new System.Drawing.Size(300, 24);
+            this.chkLocalServer.Text = "Local SQL Server";
+            this.chkLocalServer.Checked = true;
+            this.chkLocalServer.CheckedChanged += new System.EventHandler(this.UpdateLocalServerControlsEnabled);
             // 
-            // grpMySQLLocalInfo
+            // grpLocalServerInfo
             // 
-            this.grpMySQLLocalInfo.Controls.Add(this.hostLabel);
-            this.grpMySQLLocalInfo.Controls.Add(this.txtMySQLLocalHost);
-            this.grpMySQLLocalInfo.Controls.Add(this.portLabel);
-            this.grpMySQLLocalInfo.Controls.Add(this.txtMySQLLocalPort);
-            this.grpMySQLLocalInfo.Controls.Add(this.userLabel);
-            this.grpMySQLLocalInfo.Controls.Add(this.txtmysqlLocalLogin);
-            this.grpMySQLLocalInfo.Controls.Add(this.passwordLabel);
-            this.grpMySQLLocalInfo.Controls.Add(this.txtmysqlLocalPw);
-            this.grpMySQLLocalInfo.Location = new System.Drawing.Point(40, 45);
-            this.grpMySQLLocalInfo.Name = "grpMySQLLocalInfo";
-            this.grpMySQLLocalInfo.Size = new System.Drawing.Size(520, 125);
-            this.grpMySQLLocalInfo.Paint += new System.Windows.Forms.PaintEventHandler(this.OnFirstPanelPaint);
+            this.grpLocalServerInfo.Controls.Add(this.hostLabel);
+            this.grpLocalServerInfo.Controls.Add(this.txtLocalServerHost);
+            this.grpLocalServerInfo.Controls.Add(this.portLabel);
+            this.grpLocalServerInfo.Controls.Add(this.txtLocalServerPort);
+            this.grpLocalServerInfo.Controls.Add(this.userLabel);
+            this.grpLocalServerInfo.Controls.Add(this.txtLocalServerLogin);
+            this.grpLocalServerInfo.Controls.Add(this.passwordLabel);
+            this.grpLocalServerInfo.Controls.Add(this.txtLocalServerPw);
+            this.grpLocalServerInfo.Location = new System.Drawing.Point(40, 45);
+            this.grpLocalServerInfo.Name = "grpLocalServerInfo";
+            this.grpLocalServerInfo.Size = new System.Drawing.Size(520, 125);
+            this.grpLocalServerInfo.Paint += new System.Windows.Forms.PaintEventHandler(this.OnFirstPanelPaint);
             // 
             // hostLabel
             // 
@@ -470,11 +470,11 @@ namespace MSSQLDatabaseConverter
             this.hostLabel.Name = "hostLabel";
             this.hostLabel.Text = "Server:";
             // 
-            // txtMySQLLocalHost
+            // txtLocalServerHost
             // 
-            this.txtMySQLLocalHost.Location = new System.Drawing.Point(120, 5);
-            this.txtMySQLLocalHost.Name = "txtMySQLLocalHost";
-            this.txtMySQLLocalHost.Size = new System.Drawing.Size(300, 20);
+            this.txtLocalServerHost.Location = new System.Drawing.Point(120, 5);
+            this.txtLocalServerHost.Name = "txtLocalServerHost";
+            this.txtLocalServerHost.Size = new System.Drawing.Size(300, 20);
             // 
             // portLabel
             // 
@@ -483,12 +483,12 @@ namespace MSSQLDatabaseConverter
             this.portLabel.Name = "portLabel";
             this.portLabel.Text = "Port:";
             // 
-            // txtMySQLLocalPort
+            // txtLocalServerPort
             // 
-            this.txtMySQLLocalPort.Location = new System.Drawing.Point(120, 35);
-            this.txtMySQLLocalPort.Name = "txtMySQLLocalPort";
-            this.txtMySQLLocalPort.Size = new System.Drawing.Size(300, 20);
-            this.txtMySQLLocalPort.Text = "1433";
+            this.txtLocalServerPort.Location = new System.Drawing.Point(120, 35);
+            this.txtLocalServerPort.Name = "txtLocalServerPort";
+            this.txtLocalServerPort.Size = new System.Drawing.Size(300, 20);
+            this.txtLocalServerPort.Text = "1433";
             // 
             // userLabel
             // 
@@ -497,11 +497,11 @@ namespace MSSQLDatabaseConverter
             this.userLabel.Name = "userLabel";
             this.userLabel.Text = "Login:";
             // 
-            // txtmysqlLocalLogin
+            // txtLocalServerLogin
             // 
-            this.txtmysqlLocalLogin.Location = new System.Drawing.Point(120, 65);
-            this.txtmysqlLocalLogin.Name = "txtmysqlLocalLogin";
-            this.txtmysqlLocalLogin.Size = new System.Drawing.Size(300, 20);
+            this.txtLocalServerLogin.Location = new System.Drawing.Point(120, 65);
+            this.txtLocalServerLogin.Name = "txtLocalServerLogin";
+            this.txtLocalServerLogin.Size = new System.Drawing.Size(300, 20);
             // 
             // passwordLabel
             // 
@@ -510,12 +510,12 @@ namespace MSSQLDatabaseConverter
             this.passwordLabel.Name = "passwordLabel";
             this.passwordLabel.Text = "Password:";
             // 
-            // txtmysqlLocalPw
+            // txtLocalServerPw
             // 
-            this.txtmysqlLocalPw.Location = new System.Drawing.Point(120, 95);
-            this.txtmysqlLocalPw.Name = "txtmysqlLocalPw";
-            this.txtmysqlLocalPw.Size = new System.Drawing.Size(300, 20);
-            this.txtmysqlLocalPw.PasswordChar = '*';
+            this.txtLocalServerPw.Location = new System.Drawing.Point(120, 95);
+            this.txtLocalServerPw.Name = "txtLocalServerPw";
+            this.txtLocalServerPw.Size = new System.Drawing.Size(300, 20);
+            this.txtLocalServerPw.PasswordChar = '*';
             // 
             // chkRemoteServer
             // 
@@ -523,28 +523,28 @@ namespace MSSQLDatabaseConverter
             this.chkRemoteServer.Name = "chkRemoteServer";
             this.chkRemoteServer.Size = new System.Drawing.Size(300, 24);
             this.chkRemoteServer.Text = "Connection string";
-            this.chkRemoteServer.CheckedChanged += new System.EventHandler(this.UpdateTargetControlsEnabled);
+            this.chkRemoteServer.CheckedChanged += new System.EventHandler(this.UpdateRemoteServerControlsEnabled);
             // 
-            // grpMySQLRemoteServerInfo
+            // grpRemoteServerInfo
             // 
-            this.grpMySQLRemoteServerInfo.Controls.Add(this.txtRemoteMySQLServer);
-            this.grpMySQLRemoteServerInfo.Enabled = false;
-            this.grpMySQLRemoteServerInfo.Location = new System.Drawing.Point(40, 215);
-            this.grpMySQLRemoteServerInfo.Name = "grpMySQLRemoteServerInfo";
-            this.grpMySQLRemoteServerInfo.Size = new System.Drawing.Size(820, 35);
-            this.grpMySQLRemoteServerInfo.Paint += new System.Windows.Forms.PaintEventHandler(this.OnSecondPanelPaint);
+            this.grpRemoteServerInfo.Controls.Add(this.txtRemoteServer);
+            this.grpRemoteServerInfo.Enabled = false;
+            this.grpRemoteServerInfo.Location = new System.Drawing.Point(40, 215);
+            this.grpRemoteServerInfo.Name = "grpRemoteServerInfo";
+            this.grpRemoteServerInfo.Size = new System.Drawing.Size(820, 35);
+            this.grpRemoteServerInfo.Paint += new System.Windows.Forms.PaintEventHandler(this.OnSecondPanelPaint);
             // 
-            // txtRemoteMySQLServer
+            // txtRemoteServer
             // 
-            this.txtRemoteMySQLServer.Location = new System.Drawing.Point(0, 5);
-            this.txtRemoteMySQLServer.Name = "txtRemoteMySQLServer";
-            this.txtRemoteMySQLServer.Size = new System.Drawing.Size(800, 20);
+            this.txtRemoteServer.Location = new System.Drawing.Point(0, 5);
+            this.txtRemoteServer.Name = "txtRemoteServer";
+            this.txtRemoteServer.Size = new System.Drawing.Size(800, 20);
             // 
-            // lblMySQLInfo
+            // lblServerInfo
             // 
-            this.lblMySQLInfo.AutoSize = true;
-            this.lblMySQLInfo.Location = new System.Drawing.Point(20, 270);
-            this.lblMySQLInfo.Name = "lblMySQLInfo";
+            this.lblServerInfo.AutoSize = true;
+            this.lblServerInfo.Location = new System.Drawing.Point(20, 270);
+            this.lblServerInfo.Name = "lblServerInfo";
             // 
             // ResultList
             // 
@@ -663,7 +663,7 @@ namespace MSSQLDatabaseConverter
             this.browseButton.Name = "browseButton";
             this.browseButton.Size = new System.Drawing.Size(90, 24);
             this.browseButton.Text = "Browse...";
-            this.browseButton.Click += new System.EventHandler(this.BrowseForSource);
+            this.browseButton.Click += new System.EventHandler(this.BrowseForTarget);
             // 
             // folderRadio
             // 
@@ -671,7 +671,7 @@ namespace MSSQLDatabaseConverter
             this.folderRadio.Name = "folderRadio";
             this.folderRadio.Size = new System.Drawing.Size(250, 24);
             this.folderRadio.Text = "Access target: new database in a folder";
-            this.folderRadio.Click += new System.EventHandler(this.SetFolderSourceMode);
+            this.folderRadio.Click += new System.EventHandler(this.SetFolderTargetMode);
             // 
             // fileRadio
             // 
@@ -679,7 +679,7 @@ namespace MSSQLDatabaseConverter
             this.fileRadio.Name = "fileRadio";
             this.fileRadio.Size = new System.Drawing.Size(250, 24);
             this.fileRadio.Text = "Access target: an existing file";
-            this.fileRadio.Click += new System.EventHandler(this.SetFileSourceMode);
+            this.fileRadio.Click += new System.EventHandler(this.SetFileTargetMode);
             // 
             // pic_spreadsheet
             // 

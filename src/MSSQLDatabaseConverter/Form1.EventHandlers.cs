@@ -191,40 +191,40 @@ namespace MSSQLDatabaseConverter
                 }
                 else if(name==StringTable.JoM3MDTR3h(3968)){
                     MigrationWizard.FinishButtonEnabled=false;
-                    if(chkMySQLLocal.Checked){
-                        if(string.IsNullOrEmpty(txtMySQLLocalHost.Text)){
+                    if(chkLocalServer.Checked){
+                        if(string.IsNullOrEmpty(txtLocalServerHost.Text)){
                             MessageBox.Show(StringTable.JoM3MDTR3h(16928),ProductInfo.pd_title); 
-                            txtMySQLLocalHost.Focus();
+                            txtLocalServerHost.Focus();
                             e.AllowPageChange=false; return;
                         }
-                        else if(string.IsNullOrEmpty(txtMySQLLocalPort.Text)){
+                        else if(string.IsNullOrEmpty(txtLocalServerPort.Text)){
                             MessageBox.Show(StringTable.JoM3MDTR3h(17002),ProductInfo.pd_title); 
-                            txtMySQLLocalPort.Focus();
+                            txtLocalServerPort.Focus();
                             e.AllowPageChange=false; return;
                         }
-                        else if(string.IsNullOrEmpty(txtmysqlLocalLogin.Text)){
+                        else if(string.IsNullOrEmpty(txtLocalServerLogin.Text)){
                             MessageBox.Show(StringTable.JoM3MDTR3h(16522),ProductInfo.pd_title); 
-                            txtmysqlLocalLogin.Focus();
+                            txtLocalServerLogin.Focus();
                             e.AllowPageChange=false; return;
                         }
-                        else if(string.IsNullOrEmpty(txtmysqlLocalPw.Text)){
+                        else if(string.IsNullOrEmpty(txtLocalServerPw.Text)){
                             MessageBox.Show(StringTable.JoM3MDTR3h(17050),ProductInfo.pd_title); 
-                            txtmysqlLocalPw.Focus();
+                            txtLocalServerPw.Focus();
                             e.AllowPageChange=false; return;
                         }
                         else{
-                            BlankText=StringTable.JoM3MDTR3h(17106) + txtMySQLLocalHost.Text + StringTable.JoM3MDTR3h(17134) + txtmysqlLocalLogin.Text +  StringTable.JoM3MDTR3h(17172) + txtmysqlLocalLogin.Text +  StringTable.JoM3MDTR3h(17194) + txtmysqlLocalPw.Text +  StringTable.JoM3MDTR3h(14232);
+                            BlankText=StringTable.JoM3MDTR3h(17106) + txtLocalServerHost.Text + StringTable.JoM3MDTR3h(17134) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17172) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17194) + txtLocalServerPw.Text +  StringTable.JoM3MDTR3h(14232);
                         }
                     }else{
-                        if(string.IsNullOrEmpty(txtRemoteMySQLServer.Text)){
+                        if(string.IsNullOrEmpty(txtRemoteServer.Text)){
                             MessageBox.Show(StringTable.JoM3MDTR3h(17218),ProductInfo.pd_title); 
-                            txtRemoteMySQLServer.Focus();
+                            txtRemoteServer.Focus();
                             e.AllowPageChange=false; return;
                         }
-                        BlankText=txtRemoteMySQLServer.Text;
+                        BlankText=txtRemoteServer.Text;
                     }
                     ConnectionLabel.Text=BlankText;
-                    lblMySQLInfo.Text=StringTable.JoM3MDTR3h(17282);
+                    lblServerInfo.Text=StringTable.JoM3MDTR3h(17282);
                     MigrationWizard.NextButtonEnabled=false;
                     IsSqlConnected=false;
                     IsConnectionChecked=false;
@@ -235,12 +235,12 @@ namespace MSSQLDatabaseConverter
                         System.Threading.Thread.Sleep(100);
                     }
                     if(IsSqlConnected==true){
-                        lblMySQLInfo.Text=StringTable.JoM3MDTR3h(17306);
+                        lblServerInfo.Text=StringTable.JoM3MDTR3h(17306);
                         MigrationWizard.NextButtonEnabled=true;
                         e.AllowPageChange=true;
                     }else{
                         MigrationWizard.NextButtonEnabled=true;
-                        lblMySQLInfo.Text=StringTable.JoM3MDTR3h(17328);
+                        lblServerInfo.Text=StringTable.JoM3MDTR3h(17328);
                         MessageBox.Show(StringTable.JoM3MDTR3h(17358) + ConnectionError,ProductInfo.pd_title);
                         e.AllowPageChange=false;
                     }
@@ -382,7 +382,7 @@ namespace MSSQLDatabaseConverter
             CurrentStep=StringTable.JoM3MDTR3h(15714);
         }
         
-        private void BrowseForSource(object sender, EventArgs e)
+        private void BrowseForTarget(object sender, EventArgs e)
         {
             if(CurrentStep==StringTable.JoM3MDTR3h(15688)){
                 if(TargetType==StringTable.JoM3MDTR3h(11186)){
@@ -423,25 +423,25 @@ namespace MSSQLDatabaseConverter
         {
         }
         
-        private void UpdateSourceControlsEnabled(object sender, EventArgs e)
+        private void UpdateLocalServerControlsEnabled(object sender, EventArgs e)
         {
-            if(chkMySQLLocal.Checked){
-                grpMySQLLocalInfo.Enabled=true;
-                grpMySQLRemoteServerInfo.Enabled=false;
+            if(chkLocalServer.Checked){
+                grpLocalServerInfo.Enabled=true;
+                grpRemoteServerInfo.Enabled=false;
             }else{
-                grpMySQLLocalInfo.Enabled=false;
-                grpMySQLRemoteServerInfo.Enabled=true;
+                grpLocalServerInfo.Enabled=false;
+                grpRemoteServerInfo.Enabled=true;
             }
         }
         
-        private void UpdateTargetControlsEnabled(object sender, EventArgs e)
+        private void UpdateRemoteServerControlsEnabled(object sender, EventArgs e)
         {
             if(chkRemoteServer.Checked){
-                grpMySQLLocalInfo.Enabled=false;
-                grpMySQLRemoteServerInfo.Enabled=true;
+                grpLocalServerInfo.Enabled=false;
+                grpRemoteServerInfo.Enabled=true;
             }else{
-                grpMySQLLocalInfo.Enabled=true;
-                grpMySQLRemoteServerInfo.Enabled=false;
+                grpLocalServerInfo.Enabled=true;
+                grpRemoteServerInfo.Enabled=false;
             }
         }
         
@@ -497,12 +497,12 @@ namespace MSSQLDatabaseConverter
             }
         }
         
-        private void SetFolderSourceMode(object sender, EventArgs e)
+        private void SetFolderTargetMode(object sender, EventArgs e)
         {
             TargetType=StringTable.JoM3MDTR3h(11186);
         }
         
-        private void SetFileSourceMode(object sender, EventArgs e)
+        private void SetFileTargetMode(object sender, EventArgs e)
         {
             TargetType=StringTable.JoM3MDTR3h(17634);
         }

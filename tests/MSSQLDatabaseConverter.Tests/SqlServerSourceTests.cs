@@ -17,7 +17,7 @@ namespace MSSQLDatabaseConverter.Tests
         {
             program.Next();
             program.Do(() => program.Get<RadioButton>("chkRemoteServer").Checked = true);
-            program.Type("txtRemoteMySQLServer", connection);
+            program.Type("txtRemoteServer", connection);
             program.Next();
         }
 

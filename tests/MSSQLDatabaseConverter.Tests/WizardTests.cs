@@ -75,15 +75,15 @@ namespace MSSQLDatabaseConverter.Tests
                 program.Next();
                 Assert.Equal(StringTable.JoM3MDTR3h(3968), program.PageName);
                 Assert.Equal(StringTable.JoM3MDTR3h(16928), program.NextRefused());
-                program.Type("txtMySQLLocalHost", "localhost");
-                program.Type("txtMySQLLocalPort", "");
+                program.Type("txtLocalServerHost", "localhost");
+                program.Type("txtLocalServerPort", "");
                 Assert.Equal(StringTable.JoM3MDTR3h(17002), program.NextRefused());
-                program.Type("txtMySQLLocalPort", "1433");
+                program.Type("txtLocalServerPort", "1433");
                 Assert.Equal(StringTable.JoM3MDTR3h(16522), program.NextRefused());
-                program.Type("txtmysqlLocalLogin", "sa");
+                program.Type("txtLocalServerLogin", "sa");
                 Assert.Equal(StringTable.JoM3MDTR3h(17050), program.NextRefused());
                 program.Do(() => program.Get<RadioButton>("chkRemoteServer").Checked = true);
-                Assert.False(program.Do(() => program.Get<Panel>("grpMySQLLocalInfo").Enabled));
+                Assert.False(program.Do(() => program.Get<Panel>("grpLocalServerInfo").Enabled));
                 Assert.Equal(StringTable.JoM3MDTR3h(17218), program.NextRefused());
             }
         }
