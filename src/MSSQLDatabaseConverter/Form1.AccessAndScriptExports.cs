@@ -79,7 +79,7 @@ namespace MSSQLDatabaseConverter
                                             {
                                                 CopyProgress.Maximum = recordCount;
                                                 CurrentTableLabel.Text = table.GetLookupKey();
-                                                ConnectionLabel.Text = BlankText;
+                                                ConnectionLabel.Text = SourceConnectionString;
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
@@ -89,7 +89,7 @@ namespace MSSQLDatabaseConverter
                                     {
                                         CopyProgress.Maximum = recordCount;
                                         CurrentTableLabel.Text = table.GetLookupKey();
-                                        ConnectionLabel.Text = BlankText;
+                                        ConnectionLabel.Text = SourceConnectionString;
                                         CurrentTargetLabel.Text = strDestinationFilePath;
                                     }
 
@@ -219,7 +219,7 @@ namespace MSSQLDatabaseConverter
                                             {
                                                 CopyProgress.Maximum = recordCount;
                                                 CurrentTableLabel.Text = table.GetLookupKey();
-                                                ConnectionLabel.Text = BlankText;
+                                                ConnectionLabel.Text = SourceConnectionString;
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
@@ -229,7 +229,7 @@ namespace MSSQLDatabaseConverter
                                     {
                                         CopyProgress.Maximum = recordCount;
                                         CurrentTableLabel.Text = table.GetLookupKey();
-                                        ConnectionLabel.Text = BlankText;
+                                        ConnectionLabel.Text = SourceConnectionString;
                                         CurrentTargetLabel.Text = strDestinationFilePath;
                                     }
 
@@ -380,7 +380,7 @@ namespace MSSQLDatabaseConverter
                                             {
                                                 CopyProgress.Maximum = recordCount;
                                                 CurrentTableLabel.Text = table.GetLookupKey();
-                                                ConnectionLabel.Text = BlankText;
+                                                ConnectionLabel.Text = SourceConnectionString;
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                             };
                                         }
@@ -390,7 +390,7 @@ namespace MSSQLDatabaseConverter
                                     {
                                         CopyProgress.Maximum = recordCount;
                                         CurrentTableLabel.Text = table.GetLookupKey();
-                                        ConnectionLabel.Text = BlankText;
+                                        ConnectionLabel.Text = SourceConnectionString;
                                         CurrentTargetLabel.Text = strDestinationFilePath;
                                     }
 
@@ -517,7 +517,7 @@ namespace MSSQLDatabaseConverter
                                                 sw.Write(outputBuffer);
                                                 CopyProgress.Maximum = maximumCSVLine;
                                                 CurrentTableLabel.Text = table.GetLookupKey();
-                                                ConnectionLabel.Text = BlankText;
+                                                ConnectionLabel.Text = SourceConnectionString;
                                                 CurrentTargetLabel.Text = strDestinationFilePath;
                                                 wizardPageProgress.Refresh();
                                             };
@@ -529,7 +529,7 @@ namespace MSSQLDatabaseConverter
                                         sw.Write(outputBuffer);
                                         CopyProgress.Maximum = maximumCSVLine;
                                         CurrentTableLabel.Text = table.GetLookupKey();
-                                        ConnectionLabel.Text = BlankText;
+                                        ConnectionLabel.Text = SourceConnectionString;
                                         CurrentTargetLabel.Text = strDestinationFilePath;
                                         wizardPageProgress.Refresh();
                                     }

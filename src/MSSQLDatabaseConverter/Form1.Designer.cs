@@ -127,9 +127,9 @@ namespace MSSQLDatabaseConverter
         private string FileName;
         private bool IsTreeLoaded;
         private bool IsSqlConnected;
-        private MySql.Data.MySqlClient.MySqlConnection MySqlSource;
+        private MySql.Data.MySqlClient.MySqlConnection MySqlTarget;
         private System.Data.SqlClient.SqlConnection SourceConnection;
-        private string BlankText;
+        private string SourceConnectionString;
         private bool IsMySqlConnected;
         private bool IsExpandComplete;
         private bool isLicensed;

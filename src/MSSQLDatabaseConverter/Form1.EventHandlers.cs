@@ -213,7 +213,7 @@ namespace MSSQLDatabaseConverter
                             e.AllowPageChange=false; return;
                         }
                         else{
-                            BlankText=StringTable.JoM3MDTR3h(17106) + txtLocalServerHost.Text + StringTable.JoM3MDTR3h(17134) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17172) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17194) + txtLocalServerPw.Text +  StringTable.JoM3MDTR3h(14232);
+                            SourceConnectionString=StringTable.JoM3MDTR3h(17106) + txtLocalServerHost.Text + StringTable.JoM3MDTR3h(17134) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17172) + txtLocalServerLogin.Text +  StringTable.JoM3MDTR3h(17194) + txtLocalServerPw.Text +  StringTable.JoM3MDTR3h(14232);
                         }
                     }else{
                         if(string.IsNullOrEmpty(txtRemoteServer.Text)){
@@ -221,9 +221,9 @@ namespace MSSQLDatabaseConverter
                             txtRemoteServer.Focus();
                             e.AllowPageChange=false; return;
                         }
-                        BlankText=txtRemoteServer.Text;
+                        SourceConnectionString=txtRemoteServer.Text;
                     }
-                    ConnectionLabel.Text=BlankText;
+                    ConnectionLabel.Text=SourceConnectionString;
                     lblServerInfo.Text=StringTable.JoM3MDTR3h(17282);
                     MigrationWizard.NextButtonEnabled=false;
                     IsSqlConnected=false;
@@ -548,7 +548,7 @@ namespace MSSQLDatabaseConverter
 
         private void ShowConversionProgress(){
     	    LoadingLabel.Visible=true;
-			ConnectionLabel.Text=BlankText;
+			ConnectionLabel.Text=SourceConnectionString;
 			RowProgressLabel.Text=StringTable.JoM3MDTR3h(14984);
 			LoadingLabel.Text=StringTable.JoM3MDTR3h(14984);
 			RowProgressLabel.Refresh();

@@ -332,7 +332,7 @@ namespace MSSQLDatabaseConverter
 
             String query = "show tables";
 
-            MySqlCommand cmd = new MySqlCommand(query, MySqlSource);
+            MySqlCommand cmd = new MySqlCommand(query, MySqlTarget);
 
             MySqlDataReader reader = cmd.ExecuteReader();
 
@@ -363,7 +363,7 @@ namespace MSSQLDatabaseConverter
 
             String query = @"SELECT * FROM INFORMATION_SCHEMA.COLUMNS WHERE table_name = @table_name";
 
-            MySqlCommand cmd = new MySqlCommand(query, MySqlSource);
+            MySqlCommand cmd = new MySqlCommand(query, MySqlTarget);
             cmd.Parameters.AddWithValue("@table_name", table_name);
 
             MySqlDataReader reader = cmd.ExecuteReader();
@@ -404,10 +404,10 @@ namespace MSSQLDatabaseConverter
                                 dt = FetchTable(profor_setting.GetLookupKey());
                             }
 
-                            if (dt != null && MySqlSource != null)
+                            if (dt != null && MySqlTarget != null)
                             {
                                 cmd = new MySqlCommand();
-                                cmd.Connection = MySqlSource;
+                                cmd.Connection = MySqlTarget;
 
 
                                 cmd.CommandType = CommandType.Text;
@@ -437,13 +437,13 @@ namespace MSSQLDatabaseConverter
 
                                 try
                                 {
-                                    if (!TableExists(profor_setting.GetLookupKey(), MySqlSource))
+                                    if (!TableExists(profor_setting.GetLookupKey(), MySqlTarget))
                                     {
                                         cmd.ExecuteNonQuery();
                                     }
                                     else
                                     {
-                                        existing_columns = getMysqlColumnsName(MySqlSource, profor_setting.GetLookupKey());
+                                        existing_columns = getMysqlColumnsName(MySqlTarget, profor_setting.GetLookupKey());
 
                                         foreach (DataColumn col in dt.Columns)
                                         {
@@ -488,7 +488,7 @@ namespace MSSQLDatabaseConverter
                                     CopyProgress.Maximum = total;
 
                                     CurrentTableLabel.Text = profor_setting.GetLookupKey();
-                                    ConnectionLabel.Text = BlankText;
+                                    ConnectionLabel.Text = SourceConnectionString;
                                     CurrentTargetLabel.Text = DatabaseTextBox.Text;
                                 };
 
@@ -731,7 +731,7 @@ namespace MSSQLDatabaseConverter
         {
             IsSqlConnected = false;
 
-            SourceConnection = new SqlConnection(BlankText);
+            SourceConnection = new SqlConnection(SourceConnectionString);
 
             try
             {
@@ -787,11 +787,11 @@ namespace MSSQLDatabaseConverter
 
             constrmysql = StringTable.JoM3MDTR3h(15774) + serverText + StringTable.JoM3MDTR3h(15792) + databaseText + StringTable.JoM3MDTR3h(15816) + portText + StringTable.JoM3MDTR3h(15830) + userText + StringTable.JoM3MDTR3h(15854) + passwordText + StringTable.JoM3MDTR3h(15870);
 
-            MySqlSource = new MySqlConnection(constrmysql);
+            MySqlTarget = new MySqlConnection(constrmysql);
 
             try
             {
-                MySqlSource.Open();
+                MySqlTarget.Open();
 
                 IsMySqlConnected = true;
             }

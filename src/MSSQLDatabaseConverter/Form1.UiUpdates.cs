@@ -167,7 +167,7 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Item.Item.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = Text.Value;
 }
 public void ApplyProgressValue()
@@ -195,7 +195,7 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Record.Record.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = Name.Name;
 }
 public void ApplyProgressValue()
@@ -223,7 +223,7 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Node.Node.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = Label.Label;
 }
 public void ApplyProgressValue()
@@ -259,7 +259,7 @@ output.Write(Owner.outputBuffer);
 output.Write(Environment.NewLine);
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Item.Item.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = Path.Path;
 Owner.wizardPageProgress.Refresh();
 }
@@ -284,8 +284,8 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Source.Source.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
-Owner.CurrentTargetLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
+Owner.CurrentTargetLabel.Text = Owner.SourceConnectionString;
 }
 public void ApplyProgressValue()
 {
@@ -312,7 +312,7 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Table.Table.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = TableName.TableName;
 }
 public void ApplyProgressValue()
@@ -374,7 +374,7 @@ public void ApplyProgressLabels()
 {
 Owner.CopyProgress.Maximum = Total;
 Owner.CurrentTableLabel.Text = Item.Item.GetLookupKey();
-Owner.ConnectionLabel.Text = Owner.BlankText;
+Owner.ConnectionLabel.Text = Owner.SourceConnectionString;
 Owner.CurrentTargetLabel.Text = Owner.DatabaseTextBox.Text;
 }
 public void ApplyProgressValue()

@@ -41,7 +41,7 @@ namespace MSSQLDatabaseConverter
             AccessConnectionString = "";
             TableList = new List<TreeDataHolder>();
             FileName = "";
-            BlankText = "";
+            SourceConnectionString = "";
             ConnectionError = "";
             SqlServerStrConn = "";
             TargetType = "Access";

@@ -107,7 +107,7 @@ namespace MSSQLDatabaseConverter.Tests
                 using (var target = new MySqlConnection("Server=localhost;Database=Sample;Uid=converter;Pwd=converter"))
                 {
                     target.Open();
-                    program.Set("MySqlSource", target);
+                    program.Set("MySqlTarget", target);
                     Assert.Equal(new[] { "city", "id", "name" }, program.Do(() => program.Form.getMysqlColumnsName(target, "Customers")).OrderBy(n => n));
                 }
             }
