@@ -393,15 +393,15 @@ namespace MSSQLDatabaseConverter
 
                     String[] existing_columns;
 
-                    foreach (TreeDataHolder profor_setting in TableList)
+                    foreach (TreeDataHolder table in TableList)
                     {
-                        if (profor_setting.GetSelectedNode().Checked)
+                        if (table.GetSelectedNode().Checked)
                         {
-                            dt = profor_setting.GetDataTable();
+                            dt = table.GetDataTable();
 
                             if (dt == null)
                             {
-                                dt = FetchTable(profor_setting.GetLookupKey());
+                                dt = FetchTable(table.GetLookupKey());
                             }
 
                             if (dt != null && MySqlTarget != null)
@@ -432,18 +432,18 @@ namespace MSSQLDatabaseConverter
                                 querystr_values = querystr_values.Remove(querystr_values.Length - 1);
                                 querystr_values += ")";
 
-                                cmd.CommandText = "CREATE TABLE `" + EscapeMySqlIdentifier(profor_setting.GetLookupKey()) + "` (" + querystr;
+                                cmd.CommandText = "CREATE TABLE `" + EscapeMySqlIdentifier(table.GetLookupKey()) + "` (" + querystr;
 
 
                                 try
                                 {
-                                    if (!TableExists(profor_setting.GetLookupKey(), MySqlTarget))
+                                    if (!TableExists(table.GetLookupKey(), MySqlTarget))
                                     {
                                         cmd.ExecuteNonQuery();
                                     }
                                     else
                                     {
-                                        existing_columns = getMysqlColumnsName(MySqlTarget, profor_setting.GetLookupKey());
+                                        existing_columns = getMysqlColumnsName(MySqlTarget, table.GetLookupKey());
 
                                         foreach (DataColumn col in dt.Columns)
                                         {
@@ -456,7 +456,7 @@ namespace MSSQLDatabaseConverter
                                                         columnName = col.ColumnName;
                                                         mysql_columntype = StringTable.JoM3MDTR3h(14776);
 
-                                                        cmd.CommandText = "ALTER TABLE `" + EscapeMySqlIdentifier(profor_setting.GetLookupKey()) + "` ADD COLUMN `" + EscapeMySqlIdentifier(columnName) + StringTable.JoM3MDTR3h(0) + mysql_columntype + " NULL" + ";";
+                                                        cmd.CommandText = "ALTER TABLE `" + EscapeMySqlIdentifier(table.GetLookupKey()) + "` ADD COLUMN `" + EscapeMySqlIdentifier(columnName) + StringTable.JoM3MDTR3h(0) + mysql_columntype + " NULL" + ";";
 
 
                                                         cmd.ExecuteNonQuery();
@@ -487,7 +487,7 @@ namespace MSSQLDatabaseConverter
                                 {
                                     CopyProgress.Maximum = total;
 
-                                    CurrentTableLabel.Text = profor_setting.GetLookupKey();
+                                    CurrentTableLabel.Text = table.GetLookupKey();
                                     ConnectionLabel.Text = SourceConnectionString;
                                     CurrentTargetLabel.Text = DatabaseTextBox.Text;
                                 };
@@ -516,7 +516,7 @@ namespace MSSQLDatabaseConverter
                                         break;
                                     }
 
-                                    ValueStr = "INSERT INTO `" + EscapeMySqlIdentifier(profor_setting.GetLookupKey()) + StringTable.JoM3MDTR3h(0) + querystr_values + " VALUES (";
+                                    ValueStr = "INSERT INTO `" + EscapeMySqlIdentifier(table.GetLookupKey()) + StringTable.JoM3MDTR3h(0) + querystr_values + " VALUES (";
 
                                     cmd.Parameters.Clear();
 
