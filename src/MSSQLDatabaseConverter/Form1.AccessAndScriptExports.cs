@@ -353,7 +353,6 @@ namespace MSSQLDatabaseConverter
                                     foreach (DataColumn column in dt.Columns)
                                     {
                                         string strColumnName = column.ColumnName;
-                                        string strColumnType = column.DataType.Name;
                                         string strColumn = StringLookup.StringTable.JoM3MDTR3h(14744);
 
                                         tbl += StringLookup.StringTable.JoM3MDTR3h(14378) + strColumnName + StringLookup.StringTable.JoM3MDTR3h(14384) + strColumn + StringLookup.StringTable.JoM3MDTR3h(14392);
@@ -488,7 +487,6 @@ namespace MSSQLDatabaseConverter
                                     foreach (DataColumn column in tbl.Columns)
                                     {
                                         string strColumnName = column.ColumnName;
-                                        string strColumnType = column.DataType.Name;
                                         string strColumn = StringLookup.StringTable.JoM3MDTR3h(14776);
 
                                         s1 += StringLookup.StringTable.JoM3MDTR3h(14788) + strColumnName + StringLookup.StringTable.JoM3MDTR3h(14794) + strColumn + StringLookup.StringTable.JoM3MDTR3h(14392);

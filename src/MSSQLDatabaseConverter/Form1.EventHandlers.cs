@@ -276,7 +276,7 @@ namespace MSSQLDatabaseConverter
         private void OnSourceNodeSelected(object sender, TreeViewEventArgs e)
         {
             TreeNode node1=TableTree.SelectedNode;
-            ((System.Windows.Forms.ListView)(this.ResultList)).Columns.Clear();
+            this.ResultList.Columns.Clear();
             this.ResultList.ClearObjects();
             CurrentTable=null;
             foreach(NodeModels.TreeDataHolder n in TableList){

@@ -702,14 +702,12 @@ namespace MSSQLDatabaseConverter
 
                 try
                 {
-                    string toString = tname.ToString();
                     var olvTable = new BrightIdeasSoftware.OLVColumn();
                     olvTable.Width = 100;
-                    olvTable.Text = toString;
-                    olvTable.AspectName = toString;
+                    olvTable.Text = tname;
+                    olvTable.AspectName = tname;
                     olvTable.Groupable = true;
-                    Color firstRowHeaderForeColor = Color.FromArgb(100, 150, 75);
-                    olvTable.HeaderForeColor = firstRowHeaderForeColor;
+                    olvTable.HeaderForeColor = Color.FromArgb(100, 150, 75);
                     olvTable.Searchable = true;
                     olvTable.UseFiltering = true;
 

@@ -95,14 +95,12 @@ for (int i = 0; i < count; i++)
 string item = columns[i].ToString();
 try
 {
-string text = item.ToString();
 OLVColumn oLVColumn = new OLVColumn();
 oLVColumn.Width = 100;
-oLVColumn.Text = text;
-oLVColumn.AspectName = text;
+oLVColumn.Text = item;
+oLVColumn.AspectName = item;
 oLVColumn.Groupable = true;
-System.Drawing.Color headerForeColor = System.Drawing.Color.FromArgb(100, 150, 75);
-oLVColumn.HeaderForeColor = headerForeColor;
+oLVColumn.HeaderForeColor = System.Drawing.Color.FromArgb(100, 150, 75);
 oLVColumn.Searchable = true;
 oLVColumn.UseFiltering = true;
 ResultList.Columns.Add(oLVColumn);

@@ -526,7 +526,6 @@ namespace MSSQLDatabaseConverter
             foreach (DataColumn column in columninformation)
             {
                 string columnname = column.ColumnName;
-                var columntype = column.DataType.Name;
                 var filedtype = "OBJECT";//default
                 sqlStr = sqlStr + "[" + columnname + "] " + filedtype + " ,";
             }
