@@ -320,7 +320,7 @@ namespace MSSQLDatabaseConverter
                     StringLookup.StringTable.JoM3MDTR3h(14434) + 
                     DatabaseName + 
                     StringLookup.StringTable.JoM3MDTR3h(14732);
-                bool isCreated = CreateNewMBAccessDatabase(strDestinationFilePath);
+                bool isCreated = CreateNewMDBAccessDatabase(strDestinationFilePath);
                 if (isCreated)
                 {
                     OleDbConnection cn = null;

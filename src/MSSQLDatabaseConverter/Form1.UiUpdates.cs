@@ -299,7 +299,7 @@ private sealed class AccessItemHolder
 {
 public TreeDataHolder Table;
 }
-private sealed class AccessTableState2
+private sealed class AccessTableContext
 {
 public AccessItemHolder Table;
 public OutputPathHolder TableName;

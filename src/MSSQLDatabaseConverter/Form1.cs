@@ -401,7 +401,7 @@ namespace MSSQLDatabaseConverter
         #endregion
 
         //创建MDB
-        public bool CreateNewMBAccessDatabase(string fileName)
+        public bool CreateNewMDBAccessDatabase(string fileName)
         {
             bool creat = false;
             ADOX.Catalog cat = new ADOX.Catalog();
